@@ -1,0 +1,231 @@
+using System;
+using System.Windows.Forms;
+using RenbeRel.Pelsavex;
+using Microsoft.Exchange.WebServices.Data;
+using MRG.Controls.UI;
+using SevenZip;
+using RenbeRel.PDFArchiveMetadats;
+using RenbeRel.Licence;
+
+namespace RenbeRel
+{
+    public partial class Form1 : Form
+    {
+        void AboutMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_about_url);
+        }
+
+
+        private void BitBtnPSTPathClicked(object sender, EventArgs e)
+        {
+            SaveData pts = new SaveData();
+            pts.Owner = this;
+            pts.tempPath = PCQEVZjlY6;
+            pts.treeView = this.qCtR11cpbZ;
+            pts.SoftwareAs = fgJEmUCvSF;
+            pts.FolderList = PvgEyC4H2W;
+            pts.pd = pd;
+            pts.olmfolderInfo = olmfolderInfo;
+            pts.olmfileInfo = olmfileInfo;
+            pts.zipfile = NmaR06GrHU;
+            pts.sourceFileListData = this.sourceFileListData;
+            pts.DestinationStoreName = this.AfRE8STif5;
+            pts.FormClosed += new FormClosedEventHandler((ss, ee) =>
+            {
+
+            });
+            pts.StartPosition = FormStartPosition.CenterParent;
+            pts.ShowDialog();
+        }
+
+
+
+
+
+        void BuyNowMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_buyurl);
+        }
+
+        void SupportMeMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_support_url);
+        }
+
+
+
+        private void selectSourceFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SelectSourceFileClicked(null, null);
+        }
+
+        private void saveDataToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            BitBtnPSTPathClicked(null, null);
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+
+
+        // Header Menu, About, Upgrade, Help
+        void AboutToolStripMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_about_url);
+        }
+
+        void UpgradeProToolStripMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_buyurl);
+        }
+
+        void HelpToolStripMenuItemClicked(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_helpurl);
+        }
+
+        private void ConnectToOffice365()
+        {
+            LoginOffice365 l365 = new LoginOffice365();
+            l365.Owner = this;
+            l365.SERVER = WebCom.WebUtil.DCRYP(Resources.app25);
+            l365.StartPosition = FormStartPosition.CenterScreen;
+            l365.FormClosed += new FormClosedEventHandler((ss, ee) =>
+            {
+
+
+
+            });
+            l365.ShowDialog();
+        }
+
+        private void importToolStripMenuItem_Click_2(object sender, EventArgs e)
+        {
+            if (qCtR11cpbZ.Nodes.Count == 0)
+            {
+                return;
+            }
+            #region Office365
+
+
+            if (!connecting_thread)
+            {
+                ConnectToOffice365();
+            }
+
+
+            if (!connecting_thread)
+            {
+                return;
+            }
+
+            Office365 of = new Office365();
+            of.Owner = this;
+            of.tempPath = PCQEVZjlY6;
+            of.treeView = qCtR11cpbZ;
+            of.SoftwareAs = fgJEmUCvSF;
+            of.SourceOLMPath = GZHRFjUXxU;
+            of.FolderList = PvgEyC4H2W;
+            of.exservices = this.exchange_client;
+            of.connecting_thread = this.connecting_thread;
+            of.MailBoxList = jonR977uI0;
+            of.username = this.defaultusername;
+            of.usertype = this.usertype;
+            of.pd = pd;
+            of.Plan = lc.Plan;
+            of.olmfolderInfo = olmfolderInfo;
+            of.olmfileInfo = olmfileInfo;
+            of.zipfile = NmaR06GrHU;
+            of.sourceFileListData = this.sourceFileListData;
+            of.DestinationStoreName = this.AfRE8STif5;
+            of.FormClosed += new FormClosedEventHandler((ss, ee) =>
+            {
+
+            });
+            of.StartPosition = FormStartPosition.CenterParent;
+            of.ShowDialog();
+            #endregion
+        }
+
+        private void Form1_Enter(object sender, EventArgs e)
+        {
+            eQpRhFMSji = true;
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (MessageBox.Show(Resources.crmsg_exit, pd.pd_title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        private void gMailToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (qCtR11cpbZ.Nodes.Count == 0)
+            {
+                return;
+            }
+
+
+
+            GMailMigration imp = new GMailMigration();
+            imp.Owner = this;
+            imp.tempPath = PCQEVZjlY6;
+            imp.treeView = qCtR11cpbZ;
+            imp.SoftwareAs = fgJEmUCvSF;
+            imp.SourceOLMPath = GZHRFjUXxU;
+            imp.FolderList = PvgEyC4H2W;
+            imp.pd = pd;
+            imp.Plan = lc.Plan;
+            imp.olmfolderInfo = olmfolderInfo;
+            imp.olmfileInfo = olmfileInfo;
+            imp.zipfile = NmaR06GrHU;
+            imp.sourceFileListData = this.sourceFileListData;
+            imp.DestinationStoreName = this.AfRE8STif5;
+            imp.FormClosed += new FormClosedEventHandler((ss, ee) =>
+            {
+
+            });
+            imp.StartPosition = FormStartPosition.CenterParent;
+            imp.ShowDialog();
+        }
+
+        private void tscbSeelctLanguage_SelectedIndexChanged(object sender, ToolStripItemClickedEventArgs e)
+        {
+
+        }
+
+        private void btRegister_Click(object sender, EventArgs e)
+        {
+            Registration reg = new Registration();
+            reg.StartPosition = FormStartPosition.CenterParent;
+            reg.pd = pd;
+            reg.lc = lc;
+            reg.FormClosed += new FormClosedEventHandler((ss, ee) =>
+            {
+
+
+            });
+            reg.ShowDialog();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (J9cRqQAo8C != null))
+            {
+                J9cRqQAo8C.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
