@@ -9,14 +9,12 @@ using Aspose.Email;
 
 using MRG.Controls.UI;
 using System.Timers;
-using Aspose.Email.Tools;
 
 
 
 using std = global::System;
 using SevenZip;
 
-using Aspose.Email.Exchange;
 using Aspose.Email.Mapi;
 using System.Management;
 using Aspose.Email.Storage.Pst;

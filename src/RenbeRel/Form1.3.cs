@@ -15,7 +15,6 @@ using MRG.Controls.UI;
 using Aspose.Email;
 using SevenZip;
 
-using Aspose.Email.Exchange;
 using System.Management;
 using Aspose.Email.Storage.Pst;
 

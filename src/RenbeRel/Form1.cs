@@ -1,5 +1,4 @@
 #region file_src_code
-using Aspose.Email.Mail;
 using Aspose.Email.Storage.Pst;
 using RenbeRel.Properties;
 using CsvHelper.Configuration;
