@@ -132,7 +132,7 @@ namespace Aspose.Email.Mapi
                 {
                     return address;
                 }
-                string cityLine = string.Join(" ", new[] { City, StateOrProvince, PostalCode }).Trim();
+                string cityLine = string.Join(" ", Array.FindAll(new[] { City, StateOrProvince, PostalCode }, part => !string.IsNullOrWhiteSpace(part)));
                 string[] lines = new[] { Street, PostOfficeBox, cityLine, Country };
                 address = string.Join(Environment.NewLine, Array.FindAll(lines, line => !string.IsNullOrWhiteSpace(line)));
                 return address.Length == 0 ? null : address;

@@ -91,9 +91,7 @@ namespace Aspose.Email.Storage.Pst
 
         public void AddMessage(MapiMessage message)
         {
-            XElement element = MessageInfo.Write(message);
-            element.AddFirst(new XAttribute("id", _storage.NewId()));
-            _element.Add(element);
+            _element.Add(MessageInfo.Write(message, _storage.NewId()));
             _storage.Changed = true;
         }
 
@@ -154,9 +152,9 @@ namespace Aspose.Email.Storage.Pst
             return message;
         }
 
-        internal static XElement Write(MapiMessage message)
+        internal static XElement Write(MapiMessage message, string id)
         {
-            XElement element = new XElement("Message", new XAttribute("class", message.MessageClass ?? "IPM.Note"));
+            XElement element = new XElement("Message", new XAttribute("id", id), new XAttribute("class", message.MessageClass ?? "IPM.Note"));
             AddField(element, "Subject", message.Subject);
             AddField(element, "SenderName", message.SenderName);
             AddField(element, "SenderEmailAddress", message.SenderEmailAddress);
