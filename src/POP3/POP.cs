@@ -16,7 +16,7 @@ namespace RenbeRel
     {
        private void DefaultMessageList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            object selected = DefaultMessageList.SelectedObject;
+            object selected = lvwMailLst.SelectedObject;
             string selectedNo = "";
             if (selected == null) return;
 
@@ -29,13 +29,13 @@ namespace RenbeRel
                 int msgno = int.Parse(selectedNo);
 
                 Aspose.Email.Mapi.MapiMessage mapiMsg = null;
-                if (obj_PST.MessageList == null)
+                if (selfolder.MessageList == null)
                 {
-                    mapiMsg = pstMessages[msgno];
+                    mapiMsg = InstanceHeader[msgno];
                 }
                 else
                 {
-                    mapiMsg = obj_PST.MessageList[msgno];
+                    mapiMsg = selfolder.MessageList[msgno];
                 }
 
                 if (mapiMsg != null)
@@ -69,7 +69,7 @@ namespace RenbeRel
                     txtTO.Text = to;
                     txtCC.Text = cc;
 
-                    listAttachments.Items.Clear();
+                    SubList.Items.Clear();
                     if (mapiMsg.Attachments.Count > 0)
                     {
                         foreach (MapiAttachment att in mapiMsg.Attachments)
@@ -77,8 +77,8 @@ namespace RenbeRel
                             try
                             {
                                 string filename = System.IO.Path.GetTempPath() + att.FileName;
-                                writeFile(filename, att.BinaryData);
-                                listAttachments.Items.Add(att.FileName, ospstFileIconPreview1.AddFileIcon(filename));
+                                WriteToFile(filename, att.BinaryData);
+                                SubList.Items.Add(att.FileName, _iconListManager.AddFileIcon(filename));
                             }
                             catch { }
                         }
@@ -98,7 +98,7 @@ namespace RenbeRel
                     else
                     {
                         fileName += "doc.htm";
-                        System.IO.File.WriteAllText(fileName, convertRtfToText(mapiMsg.BodyRtf));
+                        System.IO.File.WriteAllText(fileName, ConvertRtfToText(mapiMsg.BodyRtf));
                     }
 
                     if (mapiMsg.MessageClass.ToLower().Contains("contact"))
@@ -525,7 +525,7 @@ namespace RenbeRel
 
                         if (Doc1 != "" && System.IO.File.Exists(Doc1))
                         {
-                            Body.Url = new Uri(Doc1);
+                            webBody.Url = new Uri(Doc1);
                         }
                     }
                     else if (mapiMsg.MessageClass.ToLower().Contains("calendar"))
@@ -597,7 +597,7 @@ namespace RenbeRel
                         catch { }
                         if (Doc1 != "" && System.IO.File.Exists(Doc1))
                         {
-                            Body.Url = new Uri(Doc1);
+                            webBody.Url = new Uri(Doc1);
                         }
 
                     }
@@ -661,7 +661,7 @@ namespace RenbeRel
                         catch { }
                         if (Doc1 != "" && System.IO.File.Exists(Doc1))
                         {
-                            Body.Url = new Uri(Doc1);
+                            webBody.Url = new Uri(Doc1);
                         }
 
                     }
@@ -669,7 +669,7 @@ namespace RenbeRel
                     {
                         if (fileName != "" && System.IO.File.Exists(fileName))
                         {
-                            Body.Url = new Uri(fileName);
+                            webBody.Url = new Uri(fileName);
                         }
                     }
 

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
-using RenbeRel.Pelsavex;
 using Microsoft.Exchange.WebServices.Data;
 using MRG.Controls.UI;
 using SevenZip;
-using RenbeRel.PDFArchiveMetadats;
-using RenbeRel.Licence;
 
 namespace RenbeRel
 {
@@ -21,14 +18,14 @@ namespace RenbeRel
         {
             SaveData pts = new SaveData();
             pts.Owner = this;
-            pts.tempPath = PCQEVZjlY6;
-            pts.treeView = this.qCtR11cpbZ;
-            pts.SoftwareAs = fgJEmUCvSF;
-            pts.FolderList = PvgEyC4H2W;
+            pts.tempPath = tempdirectory;
+            pts.treeView = this.treeView1;
+            pts.SoftwareAs = szLicenseStatus;
+            pts.FolderList = FolderList;
             pts.pd = pd;
             pts.olmfolderInfo = olmfolderInfo;
             pts.olmfileInfo = olmfileInfo;
-            pts.zipfile = NmaR06GrHU;
+            pts.zipfile = archive;
             pts.sourceFileListData = this.sourceFileListData;
             pts.DestinationStoreName = this.AfRE8STif5;
             pts.FormClosed += new FormClosedEventHandler((ss, ee) =>
@@ -105,7 +102,7 @@ namespace RenbeRel
 
         private void importToolStripMenuItem_Click_2(object sender, EventArgs e)
         {
-            if (qCtR11cpbZ.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
@@ -125,21 +122,21 @@ namespace RenbeRel
 
             Office365 of = new Office365();
             of.Owner = this;
-            of.tempPath = PCQEVZjlY6;
-            of.treeView = qCtR11cpbZ;
-            of.SoftwareAs = fgJEmUCvSF;
+            of.tempPath = tempdirectory;
+            of.treeView = treeView1;
+            of.SoftwareAs = szLicenseStatus;
             of.SourceOLMPath = GZHRFjUXxU;
-            of.FolderList = PvgEyC4H2W;
+            of.FolderList = FolderList;
             of.exservices = this.exchange_client;
             of.connecting_thread = this.connecting_thread;
-            of.MailBoxList = jonR977uI0;
+            of.MailBoxList = MailBoxList;
             of.username = this.defaultusername;
             of.usertype = this.usertype;
             of.pd = pd;
             of.Plan = lc.Plan;
             of.olmfolderInfo = olmfolderInfo;
             of.olmfileInfo = olmfileInfo;
-            of.zipfile = NmaR06GrHU;
+            of.zipfile = archive;
             of.sourceFileListData = this.sourceFileListData;
             of.DestinationStoreName = this.AfRE8STif5;
             of.FormClosed += new FormClosedEventHandler((ss, ee) =>
@@ -166,12 +163,16 @@ namespace RenbeRel
 
         private void Form1_Load(object sender, EventArgs e)
         {
-
+            tempdirectory = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "RenbeRel");
+            System.IO.Directory.CreateDirectory(tempdirectory);
+            _iconListManager = new IconListManager(imagelist16, IconReader.IconSize.Small);
+            SetupColumnImages();
+            CheckActivation();
         }
 
         private void gMailToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (qCtR11cpbZ.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
@@ -180,16 +181,16 @@ namespace RenbeRel
 
             GMailMigration imp = new GMailMigration();
             imp.Owner = this;
-            imp.tempPath = PCQEVZjlY6;
-            imp.treeView = qCtR11cpbZ;
-            imp.SoftwareAs = fgJEmUCvSF;
+            imp.tempPath = tempdirectory;
+            imp.treeView = treeView1;
+            imp.SoftwareAs = szLicenseStatus;
             imp.SourceOLMPath = GZHRFjUXxU;
-            imp.FolderList = PvgEyC4H2W;
+            imp.FolderList = FolderList;
             imp.pd = pd;
             imp.Plan = lc.Plan;
             imp.olmfolderInfo = olmfolderInfo;
             imp.olmfileInfo = olmfileInfo;
-            imp.zipfile = NmaR06GrHU;
+            imp.zipfile = archive;
             imp.sourceFileListData = this.sourceFileListData;
             imp.DestinationStoreName = this.AfRE8STif5;
             imp.FormClosed += new FormClosedEventHandler((ss, ee) =>
@@ -221,9 +222,9 @@ namespace RenbeRel
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (J9cRqQAo8C != null))
+            if (disposing && (components != null))
             {
-                J9cRqQAo8C.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -8,14 +8,12 @@ using System.Security.Cryptography.X509Certificates;
 
 using CsvHelper;
 
-using ObjectListViewDemo;
 using Microsoft.Exchange.WebServices.Data;
 
 using MRG.Controls.UI;
 using Aspose.Email;
 using SevenZip;
 
-using Aspose.Email.Exchange;
 using System.Management;
 using Aspose.Email.Storage.Pst;
 
@@ -39,47 +37,47 @@ namespace RenbeRel
         private void setAlttitle()
         {
             PdName = pd.pd_title;
-            this.Text = PdName + " (version : " + fgJEmUCvSF + " )";
+            this.Text = PdName + " (version : " + szLicenseStatus + " )";
         }
 
         private void setImageList()
         {
-            qCtR11cpbZ.ImageList = eT6Rn3Mgbe;
+            treeView1.ImageList = imageIndex;
         }
 
         private void HideStatusLabel()
         {
-            LMvRz5swcx.Visible = false;
+            toolStripStatusLabel1.Visible = false;
         }
 
         private void BeginTreeUpdate()
         {
-            qCtR11cpbZ.BeginUpdate();
+            treeView1.BeginUpdate();
         }
 
         private void EndTreeUpdate()
         {
-            qCtR11cpbZ.EndUpdate();
+            treeView1.EndUpdate();
         }
 
         private void loadingStart()
         {
-            qCtR11cpbZ.Enabled = false;
-            LMvRz5swcx.Visible = true;
-            vcgWEtEmFI.Visible = true;
-            wQfWWJKql1.Active = true;
-            nPjWKBfXn6.Text = "Loading...";
+            treeView1.Enabled = false;
+            toolStripStatusLabel1.Visible = true;
+            panel6.Visible = true;
+            circularBarplane.Active = true;
+            SetupPrecentage.Text = "Loading...";
 
         }
         private void loadingStop()
         {
-            qCtR11cpbZ.Enabled = true;
-            LMvRz5swcx.Visible = false;
-            n0fRIPJELa.Value = 0;
-            vcgWEtEmFI.Visible = false;
-            wQfWWJKql1.Active = false;
-            Dn5WRWRL3H.Visible = false;
-            nPjWKBfXn6.Text = "Loading...";
+            treeView1.Enabled = true;
+            toolStripStatusLabel1.Visible = false;
+            toolStripProgressBar1.Value = 0;
+            panel6.Visible = false;
+            circularBarplane.Active = false;
+            toolStripProgressBar1.Visible = false;
+            SetupPrecentage.Text = "Loading...";
         }
 
 

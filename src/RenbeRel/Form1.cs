@@ -99,6 +99,13 @@ namespace RenbeRel
         public bool connecting_thread;
 
         private string _defaultusername;
+        private bool eQpRhFMSji;
+        private bool a3TRaS69pT;
+        private string eNqEfsmyM1 = "";
+        private string GZHRFjUXxU = "";
+        private string AfRE8STif5 = "";
+        private string tempdirectory = "";
+
         private string _source_defaultusername;
         private string _source_usertype;
         private bool _source_connecting_thread;

@@ -7,7 +7,7 @@ using Aspose.Email;
 using System.IO;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
-using Paravit;
+using Welbelix;
 
 namespace RenbeRel
 {
@@ -15,22 +15,119 @@ namespace RenbeRel
     {
         #region Folder List
 
+        private void SelectSourceFileClicked(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Outlook Data Files (*.pst;*.ost)|*.pst;*.ost";
+            openFileDialog.Multiselect = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                OpenSourceFiles(openFileDialog.FileNames);
+            }
+        }
+
+        private void OpenSourceFiles(string[] fileNames)
+        {
+            loadingStart();
+            setImageList();
+            BeginTreeUpdate();
+            foreach (string fileName in fileNames)
+            {
+                try
+                {
+                    sourceFileList fileItem = new sourceFileList();
+                    fileItem.FilePath = fileName;
+                    fileItem.FileName = Path.GetFileNameWithoutExtension(fileName);
+                    fileItem.tempPath = tempdirectory;
+                    fileItem.FolderList = new List<clsFolderList>();
+                    using (pstx = PersonalStorage.FromFile(fileName))
+                    {
+                        TreeNode fNode = treeView1.Nodes.Add(fileName, fileName, 10, 10);
+                        AddSourceFolders(fileItem, pstx.RootFolder, fNode, "");
+                        fNode.Expand();
+                    }
+                    sourceFileListData.Add(fileItem);
+                    FolderList = fileItem.FolderList;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(fileName + "\n" + ex.Message, pd.pd_title);
+                }
+            }
+            EndTreeUpdate();
+            loadingStop();
+            HideStatusLabel();
+        }
+
+        private void AddSourceFolders(sourceFileList fileItem, FolderInfo parentFolder, TreeNode parentNode, string parentKey)
+        {
+            foreach (FolderInfo folderInfo in parentFolder.EnumerateFolders())
+            {
+                string key = parentKey + folderInfo.DisplayName + "\\";
+                int i = GetImageIndex(folderInfo.DisplayName, folderInfo.ContainerClass);
+                TreeNode node = parentNode.Nodes.Add(key, folderInfo.DisplayName, i, i);
+
+                clsFolderList fl = new clsFolderList();
+                fl.folderInfo = folderInfo;
+                fl.TreeNode = node;
+                fl.FullPath = node.FullPath;
+                fl.currentFilePath = fileItem.FilePath;
+                fl.messageCount = folderInfo.ContentCount;
+                fileItem.FolderList.Add(fl);
+
+                AddSourceFolders(fileItem, folderInfo, node, key);
+            }
+        }
+
+        private int GetImageIndex(string name, string containerClass)
+        {
+            if (containerClass == null)
+            {
+                containerClass = "";
+            }
+            if (name == Properties.Resources.Contacts || containerClass.Contains(Properties.Resources.Contacts1) || containerClass.Contains(Properties.Resources.Contacts2))
+            {
+                return 2;
+            }
+            if (name == Properties.Resources.Calendar || containerClass.Contains(Properties.Resources.Calendar1) || containerClass.Contains(Properties.Resources.Calendar2))
+            {
+                return 1;
+            }
+            if (name == Properties.Resources.Journal || containerClass.Contains(Properties.Resources.Journal1) || containerClass.Contains(Properties.Resources.Journal2))
+            {
+                return 8;
+            }
+            if (name == Properties.Resources.Notes || containerClass.Contains(Properties.Resources.Notes1) || containerClass.Contains(Properties.Resources.Notes2))
+            {
+                return 6;
+            }
+            if (name == Properties.Resources.Tasks || containerClass.Contains(Properties.Resources.IPM_Task) || containerClass.Contains(Properties.Resources.IPM_Task1))
+            {
+                return 9;
+            }
+            if (name == Properties.Resources.SyncIssue)
+            {
+                return 4;
+            }
+            return 10;
+        }
+
         private void loadFolderList(string Type)
         {
-            if (qCtR11cpbZ.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
 
-            qCtR11cpbZ.Nodes.Clear();
+            treeView1.Nodes.Clear();
             char c = '\\';
 
             foreach (sourceFileList l in sourceFileListData)
             {
-                PvgEyC4H2W = l.FolderList;
-                TreeNode fNode = qCtR11cpbZ.Nodes.Add(l.FilePath, l.FilePath, 10, 10);
+                FolderList = l.FolderList;
+                TreeNode fNode = treeView1.Nodes.Add(l.FilePath, l.FilePath, 10, 10);
 
-                foreach (clsFolderList fl in PvgEyC4H2W)
+                foreach (clsFolderList fl in FolderList)
                 {
                     //PST
                     if (Type == "PST")
@@ -278,37 +375,37 @@ namespace RenbeRel
 
         private void BAR1_ButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
         {
-            int index = Nr1RkB5rij.Buttons.IndexOf(e.SelectedButton);
+            int index = outlookBar1.Buttons.IndexOf(e.SelectedButton);
 
             switch (index)
             {
                 case 0:
                     loadFolderList("PST");
-                    BAqRgKIUg3.Text = "Select Folder to Export Emails / ईमेल निर्यात करने हेतु फोल्डर चयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Emails / ईमेल निर्यात करने हेतु फोल्डर चयन करें";
                     break;
                 case 1:
                     loadFolderList("ipm.task");
-                    BAqRgKIUg3.Text = "Select Folder to Export Task / कार्य निर्यात करने हेतु फोल्डर चयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Task / कार्य निर्यात करने हेतु फोल्डर चयन करें";
                     break;
                 case 2:
                     loadFolderList("CONTACTS");
-                    BAqRgKIUg3.Text = "Select Folder to Export Contacts / सम्पर्क निर्यात करने हेतु फोल्डर चयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Contacts / सम्पर्क निर्यात करने हेतु फोल्डर चयन करें";
                     break;
                 case 3:
                     loadFolderList("ipm.stickynote");
-                    BAqRgKIUg3.Text = "Select Folder to Export Notes / नोट्स निर्यात करने हेतु फोल्डर चयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Notes / नोट्स निर्यात करने हेतु फोल्डर चयन करें";
                     break;
                 case 4:
                     loadFolderList("JOURNAL");
-                    BAqRgKIUg3.Text = "Select Folder to Export Journal / जर्नल निर्यात करने हेतु फोल्डर चयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Journal / जर्नल निर्यात करने हेतु फोल्डर चयन करें";
                     break;
                 case 5:
                     loadFolderList("ipm.appointment");
-                    BAqRgKIUg3.Text = "Select Folder to Export Calendar / कैलेंडर निर्यात करने हेतु फोल्डर चनयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Calendar / कैलेंडर निर्यात करने हेतु फोल्डर चनयन करें";
                     break;
                 default:
                     loadFolderList("PST");
-                    BAqRgKIUg3.Text = "Select Folder to Export Data / डेटा निर्यात करने हेतु फ़ोल्डर चनयन करें";
+                    lblIndexStatus.Text = "Select Folder to Export Data / डेटा निर्यात करने हेतु फ़ोल्डर चनयन करें";
                     break;
             }
         }
@@ -340,71 +437,71 @@ namespace RenbeRel
 
         private void GetMessageHeader(object sender, DoWorkEventArgs e)
         {
-            if (qCtR11cpbZ.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                qCtR11cpbZ.Invoke(new MethodInvoker(() =>
+                treeView1.Invoke(new MethodInvoker(() =>
                 {
-                    qCtR11cpbZ.Enabled = false;
-                    vcgWEtEmFI.Visible = true;
-                    wQfWWJKql1.Active = true;
-                    nPjWKBfXn6.Text = "Please Wait ...";
+                    treeView1.Enabled = false;
+                    panel6.Visible = true;
+                    circularBarplane.Active = true;
+                    SetupPrecentage.Text = "Please Wait ...";
                 }));
             }
             else
             {
-                qCtR11cpbZ.Enabled = false;
-                vcgWEtEmFI.Visible = true;
-                wQfWWJKql1.Active = true;
-                nPjWKBfXn6.Text = "Please Wait ...";
+                treeView1.Enabled = false;
+                panel6.Visible = true;
+                circularBarplane.Active = true;
+                SetupPrecentage.Text = "Please Wait ...";
             }
 
-            ExportMessageHeaders(Db6Enppo5r);
+            ExportMessageHeaders(selfolder);
 
-            if (qCtR11cpbZ.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                qCtR11cpbZ.Invoke(new MethodInvoker(() =>
+                treeView1.Invoke(new MethodInvoker(() =>
                 {
-                    qCtR11cpbZ.Enabled = true;
-                    vcgWEtEmFI.Visible = false;
-                    wQfWWJKql1.Active = false;
-                    Dn5WRWRL3H.Visible = false;
-                    nPjWKBfXn6.Text = "Please Wait ...";
+                    treeView1.Enabled = true;
+                    panel6.Visible = false;
+                    circularBarplane.Active = false;
+                    toolStripProgressBar1.Visible = false;
+                    SetupPrecentage.Text = "Please Wait ...";
                 }));
                 return;
             }
 
-            qCtR11cpbZ.Enabled = true;
-            vcgWEtEmFI.Visible = false;
-            wQfWWJKql1.Active = false;
-            Dn5WRWRL3H.Visible = false;
-            nPjWKBfXn6.Text = "Please Wait ...";
+            treeView1.Enabled = true;
+            panel6.Visible = false;
+            circularBarplane.Active = false;
+            toolStripProgressBar1.Visible = false;
+            SetupPrecentage.Text = "Please Wait ...";
         }
 
         private void ExportMessageHeaders(clsFolderList CFLIST)
         {
             try
             {
-                using (BAvEgCclgo = PersonalStorage.FromFile(CFLIST.currentFilePath))
+                using (pstx = PersonalStorage.FromFile(CFLIST.currentFilePath))
                 {
-                    FolderInfo folderInfo = BAvEgCclgo.GetFolderById(CFLIST.folderInfo.EntryId);
+                    FolderInfo folderInfo = pstx.GetFolderById(CFLIST.folderInfo.EntryId);
 
                     if (folderInfo != null)
                     {
                         List<MessageInfo> messageInfoCollection = folderInfo.GetContents();
-                        if (qCtR11cpbZ.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            qCtR11cpbZ.Invoke(new MethodInvoker(() =>
+                            treeView1.Invoke(new MethodInvoker(() =>
                             {
-                                Dn5WRWRL3H.Visible = true;
-                                n0fRIPJELa.Maximum = messageInfoCollection.Count + 1;
-                                LMvRz5swcx.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
+                                toolStripProgressBar1.Visible = true;
+                                toolStripProgressBar1.Maximum = messageInfoCollection.Count + 1;
+                                toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
                             }));
                         }
                         else
                         {
-                            Dn5WRWRL3H.Visible = true;
-                            n0fRIPJELa.Maximum = messageInfoCollection.Count + 1;
-                            LMvRz5swcx.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
+                            toolStripProgressBar1.Visible = true;
+                            toolStripProgressBar1.Maximum = messageInfoCollection.Count + 1;
+                            toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
                         }
 
                         if (messageInfoCollection.Count > 0)
@@ -421,8 +518,8 @@ namespace RenbeRel
 
                                 try
                                 {
-                                    MapiMessage ms = BAvEgCclgo.ExtractMessage(item);
-                                    tOvEsKFoIx.Add(ms);
+                                    MapiMessage ms = pstx.ExtractMessage(item);
+                                    InstanceHeader.Add(ms);
 
                                     clsMessageHeader _mst = new clsMessageHeader();
 
@@ -440,44 +537,44 @@ namespace RenbeRel
 
                                     _mst.Subject = ms.Subject;
 
-                                    if (jA3RCpxADm.InvokeRequired)
+                                    if (lvwMailLst.InvokeRequired)
                                     {
-                                        jA3RCpxADm.Invoke(new MethodInvoker(() =>
+                                        lvwMailLst.Invoke(new MethodInvoker(() =>
                                     {
-                                        n0fRIPJELa.Value = k;
-                                        jA3RCpxADm.AddObject(_mst);
+                                        toolStripProgressBar1.Value = k;
+                                        lvwMailLst.AddObject(_mst);
                                     }));
                                     }
                                     else
                                     {
-                                        n0fRIPJELa.Value = k;
-                                        jA3RCpxADm.AddObject(_mst);
+                                        toolStripProgressBar1.Value = k;
+                                        lvwMailLst.AddObject(_mst);
                                     }
 
-                                    SfyE4T1DOX.Add(_mst);
+                                    InstanceOutlookHeaders.Add(_mst);
                                     k = k + 1;
 
-                                    if (qCtR11cpbZ.InvokeRequired)
+                                    if (treeView1.InvokeRequired)
                                     {
-                                        qCtR11cpbZ.Invoke(new MethodInvoker(() =>
+                                        treeView1.Invoke(new MethodInvoker(() =>
                                     {
                                         if (ms.Subject != null)
                                         {
-                                            nPjWKBfXn6.Text = "Loading [" + k.ToString() + "] Emails";
-                                            nPjWKBfXn6.Refresh();
-                                            wQfWWJKql1.Refresh();
+                                            SetupPrecentage.Text = "Loading [" + k.ToString() + "] Emails";
+                                            SetupPrecentage.Refresh();
+                                            circularBarplane.Refresh();
 
-                                            LMvRz5swcx.Text = "Loading [" + k.ToString() + "] of [" + Total.ToString() + "] Emails : " + ms.Subject.ToString() + " ...";
+                                            toolStripStatusLabel1.Text = "Loading [" + k.ToString() + "] of [" + Total.ToString() + "] Emails : " + ms.Subject.ToString() + " ...";
                                         }
                                     }));
                                     }
                                     else if (ms.Subject != null)
                                     {
-                                        nPjWKBfXn6.Text = "Loading [" + k.ToString() + "] Emails";
-                                        nPjWKBfXn6.Refresh();
-                                        wQfWWJKql1.Refresh();
+                                        SetupPrecentage.Text = "Loading [" + k.ToString() + "] Emails";
+                                        SetupPrecentage.Refresh();
+                                        circularBarplane.Refresh();
 
-                                        LMvRz5swcx.Text = "Loading [" + k.ToString() + "] of [" + Total.ToString() + "] Emails : " + ms.Subject.ToString() + " ...";
+                                        toolStripStatusLabel1.Text = "Loading [" + k.ToString() + "] of [" + Total.ToString() + "] Emails : " + ms.Subject.ToString() + " ...";
                                     }
                                 }
                                 catch { }
@@ -485,8 +582,8 @@ namespace RenbeRel
                         }
                     }
 
-                    CFLIST.MessageList = tOvEsKFoIx;
-                    CFLIST.MessageHeaderList = SfyE4T1DOX;
+                    CFLIST.MessageList = InstanceHeader;
+                    CFLIST.MessageHeaderList = InstanceOutlookHeaders;
                 }
             }
             catch (Exception aEx)
@@ -547,22 +644,22 @@ namespace RenbeRel
             {
                 if (found == true) { break; }
 
-                gUmExNl4Rl = GFLIST;
-                PvgEyC4H2W = GFLIST.FolderList;
-                GZHRFjUXxU = gUmExNl4Rl.FilePath;
+                oFileItem = GFLIST;
+                FolderList = GFLIST.FolderList;
+                GZHRFjUXxU = oFileItem.FilePath;
                 a3TRaS69pT = false;
 
 
-                TreeNode sNode = qCtR11cpbZ.SelectedNode;
+                TreeNode sNode = treeView1.SelectedNode;
                 string selectedFolder = "";
                 eNqEfsmyM1 = "";
 
                 selectedFolder = sNode.FullPath;
-                selectedFolder = selectedFolder.Replace(gUmExNl4Rl.FilePath + "\\", "");
+                selectedFolder = selectedFolder.Replace(oFileItem.FilePath + "\\", "");
 
-                if (selectedFolder != "" && gUmExNl4Rl.olmfolderInfo != null)
+                if (selectedFolder != "" && oFileItem.olmfolderInfo != null)
                 {
-                    foreach (OLMFolderInfo item in gUmExNl4Rl.olmfolderInfo)
+                    foreach (OLMFolderInfo item in oFileItem.olmfolderInfo)
                     {
                         string PURE_FolderTreePath = item.FolderTreePath;
 
@@ -605,50 +702,50 @@ namespace RenbeRel
             try
             {
                 eQpRhFMSji = false;
-                TreeNode sNode = qCtR11cpbZ.SelectedNode;
+                TreeNode sNode = treeView1.SelectedNode;
                 string selectedFolder = "";
                 eNqEfsmyM1 = "";
 
                 selectedFolder = sNode.FullPath;
-                Db6Enppo5r = null;
+                selfolder = null;
 
                 foreach (sourceFileList GFLIST in sourceFileListData)
                 {
-                    sGKEd6Cgy1 = GFLIST.FilePath;
-                    PvgEyC4H2W = GFLIST.FolderList;
-                    rk2ECi7tUX = selectedFolder.Replace(sGKEd6Cgy1, "");
+                    szfile = GFLIST.FilePath;
+                    FolderList = GFLIST.FolderList;
+                    szfname = selectedFolder.Replace(szfile, "");
 
-                    Db6Enppo5r = null;
+                    selfolder = null;
 
-                    if (selectedFolder != sGKEd6Cgy1)
+                    if (selectedFolder != szfile)
                     {
-                        if (PvgEyC4H2W != null)
+                        if (FolderList != null)
                         {
-                            foreach (clsFolderList cFDL in PvgEyC4H2W)
+                            foreach (clsFolderList cFDL in FolderList)
                             {
                                 if (cFDL.FullPath == sNode.FullPath)
                                 {
-                                    Db6Enppo5r = cFDL;
+                                    selfolder = cFDL;
                                     break;
                                 }
                             }
                         }
                     }
 
-                    if (Db6Enppo5r != null)
+                    if (selfolder != null)
                     {
                         break;
                     }
                 }
 
-                if (Db6Enppo5r != null)
+                if (selfolder != null)
                 {
-                    jA3RCpxADm.ClearObjects();
-                    OIYElfYCkk = Db6Enppo5r.folderInfo.ContainerClass;
-                    SfyE4T1DOX = new List<clsMessageHeader>();
-                    tOvEsKFoIx = new List<MapiMessage>();
+                    lvwMailLst.ClearObjects();
+                    szPSTType = selfolder.folderInfo.ContainerClass;
+                    InstanceOutlookHeaders = new List<clsMessageHeader>();
+                    InstanceHeader = new List<MapiMessage>();
 
-                    if (Db6Enppo5r.MessageHeaderList == null)
+                    if (selfolder.MessageHeaderList == null)
                     {
                         BackgroundWorker bgw = new BackgroundWorker();
                         bgw.DoWork += GetMessageHeader;
@@ -656,9 +753,9 @@ namespace RenbeRel
                     }
                     else
                     {
-                        qCtR11cpbZ.Enabled = false;
-                        jA3RCpxADm.AddObjects(Db6Enppo5r.MessageHeaderList);
-                        qCtR11cpbZ.Enabled = true;
+                        treeView1.Enabled = false;
+                        lvwMailLst.AddObjects(selfolder.MessageHeaderList);
+                        treeView1.Enabled = true;
                     }
                 }
             }
