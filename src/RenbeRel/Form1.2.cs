@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using static RenbeRel.ClsMBOXToPST;
 using Microsoft.Exchange.WebServices.Data;
 using MRG.Controls.UI;
 using SevenZip;
@@ -168,6 +169,18 @@ namespace RenbeRel
             _iconListManager = new IconListManager(imagelist16, IconReader.IconSize.Small);
             SetupColumnImages();
             CheckActivation();
+            if (szLicenseStatus != FullStatusText)
+            {
+                EvaluationsDlg evaluationsDlg = new EvaluationsDlg();
+                evaluationsDlg.pd = pd;
+                evaluationsDlg.lc = lc;
+                evaluationsDlg.StartPosition = FormStartPosition.CenterScreen;
+                evaluationsDlg.ShowDialog();
+                if (evaluationsDlg.license_revalidate)
+                {
+                    CheckActivation();
+                }
+            }
         }
 
         private void gMailToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,0 +1,20 @@
+using Xunit;
+
+namespace RenbeRel.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartRunsTheLicenceCheckAndShowsProductAndTrialStatusInTheTitle()
+        {
+            using (Form1 form = new Form1())
+            {
+                FormHelper.Call(form, "CheckActivation");
+
+                Assert.Equal("MSG Converters (Bundle)", form.pd.pd_title);
+                Assert.Equal("MSG Converters (Bundle) [ Trial Version ]", form.Text);
+                Assert.Equal(ClsMBOXToPST.TrialStatusText, FormHelper.Get<string>(form, "szLicenseStatus"));
+            }
+        }
+    }
+}
