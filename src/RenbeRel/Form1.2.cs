@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using static RenbeRel.ClsMBOXToPST;
+using RenbeRel.Properties;
 using Microsoft.Exchange.WebServices.Data;
 using MRG.Controls.UI;
 using SevenZip;
