@@ -82,7 +82,7 @@ namespace Aspose.Email.Storage.Pst
             _writable = writable;
             if (_document.Root == null || _document.Root.Name != "PersonalStorage")
             {
-                throw new InvalidDataException("Not a personal storage file: " + path);
+                throw new InvalidDataException("Not a personal storage file of this stand-in (an Outlook PST file cannot be read here): " + path);
             }
             if (_document.Root.Element("Folder") == null)
             {
@@ -98,7 +98,16 @@ namespace Aspose.Email.Storage.Pst
 
         public static PersonalStorage FromFile(string path, bool writable)
         {
-            return new PersonalStorage(path, XDocument.Load(path), writable);
+            XDocument document;
+            try
+            {
+                document = XDocument.Load(path);
+            }
+            catch (System.Xml.XmlException)
+            {
+                throw new InvalidDataException("Not a personal storage file of this stand-in (an Outlook PST file cannot be read here): " + path);
+            }
+            return new PersonalStorage(path, document, writable);
         }
 
         public static PersonalStorage Create(string path, FileFormatVersion version)
