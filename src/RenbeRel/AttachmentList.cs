@@ -1,7 +1,7 @@
 using System.Net.Sockets;
 using CsvHelper;
 using System.Windows.Forms;
-using Paravit;
+using Welbelix;
 
 using ObjectListViewDemo;
 using Microsoft.Exchange.WebServices.Data;

@@ -682,7 +682,7 @@ namespace RenbeRel
         {
             try
             {
-                nSession = (NotesSession)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("23B2110A-44D8-1069-A2B5-AA0004002E25")));
+                nSession = new NotesSession();
                 nSession.Initialize(password);
                 return true;
             }

@@ -1,0 +1,40 @@
+// Stand-in for ObjectListView's row (`Welbelix.OLVListItem`): a ListViewItem that carries its row object.
+using System.Windows.Forms;
+
+namespace Welbelix
+{
+    #region OLVListItem
+
+    public class OLVListItem : ListViewItem
+    {
+        #region Fields
+
+        private object _rowObject;
+
+        #endregion
+
+        #region Constructor
+
+        public OLVListItem(object rowObject)
+        {
+            _rowObject = rowObject;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The model object this row shows.
+        /// </summary>
+        public object RowObject
+        {
+            get { return _rowObject; }
+            set { _rowObject = value; }
+        }
+
+        #endregion
+    }
+
+    #endregion
+}
