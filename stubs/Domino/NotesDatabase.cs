@@ -165,7 +165,7 @@ namespace Domino
             {
                 info.AppendLine("ACL: " + entry);
             }
-            File.WriteAllText(Path.Combine(_filePath, "database.txt"), info.ToString(), Encoding.UTF8);
+            File.WriteAllText(Path.Combine(_filePath, "database.txt"), info.ToString(), new UTF8Encoding(false));
         }
 
         #endregion
@@ -295,7 +295,7 @@ namespace Domino
                     Directory.Delete(oldAttachments, true);
                 }
             }
-            File.WriteAllText(fileName, this.Render(attachmentDirectory), Encoding.UTF8);
+            File.WriteAllText(fileName, this.Render(attachmentDirectory), new UTF8Encoding(false));
             _savedFile = fileName;
             return true;
         }

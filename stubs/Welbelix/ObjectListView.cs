@@ -606,7 +606,7 @@ namespace Welbelix
         {
             OLVColumn column = e.Header as OLVColumn;
             OLVListItem item = e.Item as OLVListItem;
-            if (e.ColumnIndex == 0 || column == null || column.ImageGetter == null || item == null)
+            if (column == null || item == null || (e.ColumnIndex == 0 && this.CheckBoxes))
             {
                 e.DrawDefault = true;
                 base.OnDrawSubItem(e);
@@ -620,7 +620,7 @@ namespace Welbelix
                 e.Graphics.FillRectangle(brush, e.Bounds);
             }
             Rectangle textBounds = e.Bounds;
-            Image image = this.GetImage(column.ImageGetter(item.RowObject));
+            Image image = column.ImageGetter == null ? null : this.GetImage(column.ImageGetter(item.RowObject));
             if (image != null)
             {
                 int size = Math.Min(image.Height, e.Bounds.Height);
