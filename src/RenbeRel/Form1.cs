@@ -94,7 +94,7 @@ namespace RenbeRel
         private List<clsMessageHeader> InstanceOutlookHeaders;
         private string JsonResult = "";
         private ExchangeService _exchange_client1;
-        private List<string> MailBoxList = new List<string>();
+        public List<string> MailBoxList = new List<string>();
         public string usertype;
         public bool connecting_thread;
 
