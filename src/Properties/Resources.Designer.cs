@@ -351,7 +351,7 @@ namespace RenbeRel.Properties
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to full version.
+        ///   Looks up a localized string similar to full.
         /// </summary>
         internal static string GG
         {

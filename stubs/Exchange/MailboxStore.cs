@@ -142,7 +142,17 @@ namespace Microsoft.Exchange.WebServices.Data
             }
             if (!File.Exists(Path.Combine(mailboxPath, "folder.xml")))
             {
+                // a mailbox's first use: it gets its root and well-known folders, as a new mailbox has them
                 WriteFolder(mailboxPath, "Top of Information Store", "IPF.Note");
+                foreach (WellKnownFolderName wellKnown in Enum.GetValues(typeof(WellKnownFolderName)))
+                {
+                    string wellKnownName = WellKnownName(wellKnown);
+                    if (wellKnownName != null && !File.Exists(Path.Combine(mailboxPath, wellKnownName, "folder.xml")))
+                    {
+                        Directory.CreateDirectory(Path.Combine(mailboxPath, wellKnownName));
+                        WriteFolder(Path.Combine(mailboxPath, wellKnownName), wellKnownName, WellKnownClass(wellKnown));
+                    }
+                }
             }
             string name = WellKnownName(id.FolderName);
             if (name == null)
@@ -152,8 +162,7 @@ namespace Microsoft.Exchange.WebServices.Data
             string folderPath = Path.Combine(mailboxPath, name);
             if (!File.Exists(Path.Combine(folderPath, "folder.xml")))
             {
-                Directory.CreateDirectory(folderPath);
-                WriteFolder(folderPath, name, WellKnownClass(id.FolderName));
+                throw new ServiceResponseException("The specified folder could not be found in the store.");
             }
             return folderPath;
         }
