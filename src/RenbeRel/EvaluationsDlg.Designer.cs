@@ -46,7 +46,7 @@ namespace RenbeRel
         }
         void EvaluationsDlg_Load(object e, EventArgs o)
         {
-            this.lblTrialVersion.Text = this.lblTrialVersion.Text + productName + "has expired.";
+            this.lblTrialVersion.Text = this.lblTrialVersion.Text + productName + " has expired.";
         }
     }
 }
