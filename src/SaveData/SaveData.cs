@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using Microsoft.Win32;
-using Paravit;
+using Welbelix;
 
 namespace RenbeRel
 {
@@ -21,7 +21,6 @@ namespace RenbeRel
 	{
 		private string ExportType;
 		private string DestinationFolderPath;
-		private Mime mime;
 		private Thread workerThread;
 		private ThreadStart workerObject;
 		private PersonalStorage pstSourcePath;
