@@ -3,7 +3,6 @@ using CsvHelper;
 using System.Windows.Forms;
 using Welbelix;
 
-using ObjectListViewDemo;
 using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email;
 

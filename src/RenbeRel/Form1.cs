@@ -5,6 +5,7 @@ using CsvHelper.Configuration;
 using Microsoft.Exchange.WebServices.Data;
 using OfficeOpenXml;
 using Welbelix;
+using MRG.Controls.UI;
 using SevenZip;
 using System;
 using System.Collections.Generic;
