@@ -1,5 +1,9 @@
 using System;
 using System.Reflection;
+using Xunit;
+
+// Forms measure text through libgdiplus, which is not safe to use from several threads at once under Mono.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace RenbeRel.Tests
 {

@@ -13,6 +13,10 @@ namespace RenbeRel
 
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
+            // Mono marshals every WinForms synchronization context through one control made on the first thread
+            // that asks for it: make it here, on the UI thread, before the splash thread starts.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+
                     RenbeRel.Splasher.Show(typeof(RenbeRel.frmSplash));
                
 
