@@ -528,7 +528,7 @@ namespace RenbeRel
                             webBody.Url = new Uri(Doc1);
                         }
                     }
-                    else if (mapiMsg.MessageClass.ToLower().Contains("calendar"))
+                    else if (mapiMsg.MessageClass.ToLower().Contains("appointment"))
                     {
                         string htmlString = "";
                         MapiCalendar mapiCalendar = new MapiCalendar();

@@ -359,6 +359,12 @@ namespace RenbeRel
             // 
             // outlookBar1
             // 
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Mail", null));
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Tasks", null));
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Contacts", null));
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Notes", null));
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Journal", null));
+            this.outlookBar1.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Calendar", null));
             this.outlookBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.outlookBar1.Name = "outlookBar1";
             this.outlookBar1.Size = new System.Drawing.Size(260, 180);

@@ -175,7 +175,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipm.task"))
+                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.task"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -214,7 +214,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipm.activity"))
+                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.journal"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -253,7 +253,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipm.stickynote"))
+                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.stickynote"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -292,7 +292,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipm.contact"))
+                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.contact"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -331,7 +331,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipm.appointment"))
+                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.appointment"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Welbelix;
+using Xunit;
+
+namespace RenbeRel.Tests
+{
+    public class BrowseTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "RenbeRelBrowse" + Guid.NewGuid().ToString("N"));
+        private readonly Form1 form;
+        private readonly string first;
+        private readonly string second;
+
+        public BrowseTests()
+        {
+            Directory.CreateDirectory(folder);
+            string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "sample", "Sample.pst");
+            first = Path.Combine(folder, "first.pst");
+            second = Path.Combine(folder, "second.pst");
+            File.Copy(sample, first);
+            File.Copy(sample, second);
+            form = new Form1();
+            FormHelper.Set(form, "tempdirectory", folder);
+            FormHelper.Call(form, "Form1_Load", null, EventArgs.Empty);
+            FormHelper.Call(form, "OpenSourceFiles", (object)new string[] { first, second, Path.Combine(folder, "missing.pst") });
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private TreeView Tree
+        {
+            get { return FormHelper.Get<TreeView>(form, "treeView1"); }
+        }
+
+        private FastObjectListView List
+        {
+            get { return FormHelper.Get<FastObjectListView>(form, "lvwMailLst"); }
+        }
+
+        private void SelectFolder(string name)
+        {
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[name];
+            FormHelper.Call(form, "treeView1_Select", null, null);
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (FormHelper.Get<clsFolderList>(form, "selfolder").MessageHeaderList == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        private void SelectItem(int index)
+        {
+            List.SelectedObject = ObjectListView.EnumerableToArray(List.Objects, true)[index];
+            FormHelper.Call(form, "DefaultMessageList_SelectedIndexChanged", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OpeningTwoFilesLoadsTheirFoldersIntoTheTreeAndTheSourceList()
+        {
+            Assert.Equal(2, form.sourceFileListData.Count);
+            Assert.Equal(2, Tree.Nodes.Count);
+            Assert.Equal(first, Tree.Nodes[0].Text);
+            Assert.NotNull(Tree.Nodes[1].Nodes["Contacts\\"]);
+            Assert.NotNull(Tree.Nodes[0].Nodes["Inbox\\"].Nodes["Inbox\\Projects\\"]);
+            foreach (clsFolderList folderList in form.sourceFileListData[1].FolderList)
+            {
+                Assert.Equal(folderList.TreeNode.FullPath, folderList.FullPath);
+                Assert.Equal(second, folderList.currentFilePath);
+            }
+        }
+
+        [Fact]
+        public void SelectingAFolderListsItsItems()
+        {
+            SelectFolder("Inbox\\");
+
+            List<clsMessageHeader> headers = FormHelper.Get<clsFolderList>(form, "selfolder").MessageHeaderList;
+            Assert.Equal(3, headers.Count);
+            Assert.Equal(3, List.Items.Count);
+            Assert.Equal("Anna Berger <anna.berger@example.com>", headers[0].From);
+            Assert.Equal("Welcome to the team", headers[0].Subject);
+            Assert.Equal("IPM.Note", headers[0].szTYPE);
+            Assert.False(headers[0].Att);
+            Assert.True(headers[1].Att);
+        }
+
+        [Fact]
+        public void SelectingAMailShowsItsFieldsAttachmentsAndBody()
+        {
+            SelectFolder("Inbox\\");
+            SelectItem(1);
+
+            Assert.Equal("Agenda for the quarterly review", FormHelper.Get<TextBox>(form, "txtSubject").Text);
+            Assert.Contains("@example.com>;", FormHelper.Get<TextBox>(form, "txtTO").Text);
+            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "agenda.txt")));
+            string body = File.Exists(Path.Combine(Path.GetTempPath(), "doc.htm")) ? Path.Combine(Path.GetTempPath(), "doc.htm") : Path.Combine(Path.GetTempPath(), "doc.txt");
+            Assert.Contains("quarterly", File.ReadAllText(body));
+        }
+
+        [Fact]
+        public void SelectingAContactShowsItsDetails()
+        {
+            SelectFolder("Contacts\\");
+            SelectItem(1);
+
+            string details = File.ReadAllText(Path.Combine(folder, "vcard.html"));
+            Assert.Contains("<b>Display Name: </b>Ben Ortiz", details);
+            Assert.Contains("<b>Home_Address_City: </b>Potsdam", details);
+            Assert.Contains("<b>Email1_Address: </b>ben.ortiz@example.com", details);
+        }
+
+        [Fact]
+        public void TheContactsButtonLeavesOnlyContactFolders()
+        {
+            OutlookStyleControls.OutlookBar bar = FormHelper.Get<OutlookStyleControls.OutlookBar>(form, "outlookBar1");
+            FormHelper.Call(form, "BAR1_ButtonClick", bar, new OutlookStyleControls.OutlookBar.ButtonClickEventArgs(bar.Buttons[2]));
+
+            Assert.Equal(2, Tree.Nodes.Count);
+            Assert.Single(Tree.Nodes[0].Nodes);
+            Assert.Equal("Contacts", Tree.Nodes[0].Nodes[0].Text);
+        }
+    }
+}
