@@ -520,6 +520,11 @@ namespace Welbelix
                 return;
             }
             int freeSpace = this.ClientSize.Width;
+            if (this.Items.Count > 0 && this.IsHandleCreated && this.GetItemRect(this.Items.Count - 1).Bottom > this.ClientSize.Height)
+            {
+                // the rows need the vertical scroll bar, which takes its width from the columns
+                freeSpace -= SystemInformation.VerticalScrollBarWidth;
+            }
             List<OLVColumn> fillers = new List<OLVColumn>();
             foreach (ColumnHeader header in this.Columns)
             {
