@@ -50,11 +50,6 @@ namespace Domino
             }
         }
 
-        internal string FilePath
-        {
-            get { return _filePath; }
-        }
-
         #endregion
 
         #region Methods

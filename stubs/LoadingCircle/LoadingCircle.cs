@@ -17,8 +17,6 @@ namespace MRG.Controls.UI
         public enum StylePresets
         {
             MacOSX,
-            Firefox,
-            IE7,
             Custom
         }
 
@@ -148,12 +146,6 @@ namespace MRG.Controls.UI
                 {
                     case StylePresets.MacOSX:
                         this.SetCircleAppearance(12, 2, 5, 11);
-                        break;
-                    case StylePresets.Firefox:
-                        this.SetCircleAppearance(9, 4, 6, 7);
-                        break;
-                    case StylePresets.IE7:
-                        this.SetCircleAppearance(24, 4, 7, 9);
                         break;
                 }
             }

@@ -39,7 +39,7 @@ namespace OutlookStyleControls
         private OutlookBarButtons _buttons;
         private OutlookBarButton _selectedButton;
         private OutlookBarButton _hoverButton;
-        private int _buttonHeight = 30;
+        private readonly int _buttonHeight = 30;
         private readonly Color _buttonColor = Color.FromArgb(227, 239, 255);
         private readonly Color _selectedColor = Color.FromArgb(255, 213, 140);
         private readonly Color _hoverColor = Color.FromArgb(255, 244, 204);
@@ -72,27 +72,6 @@ namespace OutlookStyleControls
         public OutlookBarButtons Buttons
         {
             get { return _buttons; }
-        }
-
-        [Browsable(false)]
-        public OutlookBarButton SelectedButton
-        {
-            get { return _selectedButton; }
-            set
-            {
-                _selectedButton = value;
-                this.Invalidate();
-            }
-        }
-
-        public int ButtonHeight
-        {
-            get { return _buttonHeight; }
-            set
-            {
-                _buttonHeight = Math.Max(16, value);
-                this.Invalidate();
-            }
         }
 
         #endregion
@@ -151,7 +130,8 @@ namespace OutlookStyleControls
             OutlookBarButton button = this.ButtonAt(e.Location);
             if (e.Button == MouseButtons.Left && button != null)
             {
-                this.SelectedButton = button;
+                _selectedButton = button;
+                this.Invalidate();
                 this.OnButtonClick(new ButtonClickEventArgs(button));
             }
         }

@@ -23,20 +23,6 @@ namespace Welbelix
 
         #endregion
 
-        #region Constructors
-
-        public OLVColumn()
-        {
-        }
-
-        public OLVColumn(string title, string aspect)
-        {
-            this.Text = title;
-            this.AspectName = aspect;
-        }
-
-        #endregion
-
         #region Properties
 
         /// <summary>
@@ -99,7 +85,7 @@ namespace Welbelix
         /// <summary>
         /// The text this column shows for a row object.
         /// </summary>
-        public string GetStringValue(object rowObject)
+        internal string GetStringValue(object rowObject)
         {
             try
             {

@@ -31,8 +31,7 @@ namespace Welbelix
         {
             None,
             InlineMenu,
-            Submenu,
-            ModelDialog
+            Submenu
         }
 
         #endregion
@@ -164,34 +163,6 @@ namespace Welbelix
         public IEnumerable Objects
         {
             get { return ArrayList.ReadOnly(_objects); }
-            set
-            {
-                this.ClearObjects();
-                if (value != null)
-                {
-                    this.AddObjects(EnumerableToArray(value, false));
-                }
-            }
-        }
-
-        /// <summary>
-        /// The row objects whose check box is ticked.
-        /// </summary>
-        [Browsable(false)]
-        public IList CheckedObjects
-        {
-            get
-            {
-                ArrayList checkedObjects = new ArrayList();
-                foreach (OLVListItem item in this.Items)
-                {
-                    if (item.Checked)
-                    {
-                        checkedObjects.Add(item.RowObject);
-                    }
-                }
-                return checkedObjects;
-            }
         }
 
         [Browsable(false)]
@@ -257,27 +228,13 @@ namespace Welbelix
         /// </summary>
         public static ArrayList EnumerableToArray(IEnumerable collection, bool alwaysCreate)
         {
-            if (collection == null)
-            {
-                return new ArrayList();
-            }
-            if (!alwaysCreate)
-            {
-                ArrayList array = collection as ArrayList;
-                if (array != null)
-                {
-                    return array;
-                }
-                ICollection col = collection as ICollection;
-                if (col != null)
-                {
-                    return new ArrayList(col);
-                }
-            }
             ArrayList result = new ArrayList();
-            foreach (object x in collection)
+            if (collection != null)
             {
-                result.Add(x);
+                foreach (object x in collection)
+                {
+                    result.Add(x);
+                }
             }
             return result;
         }
