@@ -1,11 +1,11 @@
 #region file_src_code
-using Aspose.Email.Mail;
 using Aspose.Email.Storage.Pst;
 using RenbeRel.Properties;
 using CsvHelper.Configuration;
 using Microsoft.Exchange.WebServices.Data;
 using OfficeOpenXml;
 using Welbelix;
+using MRG.Controls.UI;
 using SevenZip;
 using System;
 using System.Collections.Generic;
