@@ -10,8 +10,7 @@ namespace Microsoft.Exchange.WebServices.Data
     public enum FileAsMapping
     {
         None,
-        LastCommaFirst,
-        FirstSpaceLast
+        LastCommaFirst
     }
 
     public enum PhysicalAddressKey
@@ -67,11 +66,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             get { return _address; }
             set { _address = value; }
-        }
-
-        public override string ToString()
-        {
-            return string.IsNullOrEmpty(_name) ? (_address ?? "") : _name + " <" + _address + ">";
         }
     }
 
@@ -133,11 +127,6 @@ namespace Microsoft.Exchange.WebServices.Data
             set { _entries[key] = value; }
         }
 
-        public bool TryGetValue(TKey key, out TEntry entry)
-        {
-            return _entries.TryGetValue(key, out entry);
-        }
-
         internal IEnumerable<KeyValuePair<TKey, TEntry>> Entries
         {
             get { return _entries; }
@@ -196,17 +185,13 @@ namespace Microsoft.Exchange.WebServices.Data
         #endregion
 
         /// <summary>The "file as" name the server works out from the mapping.</summary>
-        public string FileAs
+        private string FileAs
         {
             get
             {
                 if (_fileAsMapping == FileAsMapping.LastCommaFirst && !string.IsNullOrEmpty(_surname) && !string.IsNullOrEmpty(_givenName))
                 {
                     return _surname + ", " + _givenName;
-                }
-                if (_fileAsMapping == FileAsMapping.FirstSpaceLast && !string.IsNullOrEmpty(_surname) && !string.IsNullOrEmpty(_givenName))
-                {
-                    return _givenName + " " + _surname;
                 }
                 return !string.IsNullOrEmpty(_surname) ? _surname : (_givenName ?? _displayName);
             }

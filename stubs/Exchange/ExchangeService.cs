@@ -12,11 +12,6 @@ namespace Microsoft.Exchange.WebServices.Data
     #region Service
     public enum ExchangeVersion
     {
-        Exchange2007_SP1,
-        Exchange2010,
-        Exchange2010_SP1,
-        Exchange2010_SP2,
-        Exchange2013,
         Exchange2013_SP1
     }
 
@@ -26,19 +21,9 @@ namespace Microsoft.Exchange.WebServices.Data
         private ExchangeCredentials _credentials;
         private Uri _url;
 
-        public ExchangeService()
-            : this(ExchangeVersion.Exchange2013_SP1)
-        {
-        }
-
         public ExchangeService(ExchangeVersion requestedServerVersion)
         {
             _requestedServerVersion = requestedServerVersion;
-        }
-
-        public ExchangeVersion RequestedServerVersion
-        {
-            get { return _requestedServerVersion; }
         }
 
         public ExchangeCredentials Credentials
@@ -64,9 +49,7 @@ namespace Microsoft.Exchange.WebServices.Data
                     folders.Add(MailboxStore.ReadFolder(this, dir));
                 }
             }
-            int offset = Math.Min(view.Offset, folders.Count);
-            int count = Math.Min(view.PageSize, folders.Count - offset);
-            return new FindFoldersResults(folders.GetRange(offset, count), offset + count < folders.Count);
+            return new FindFoldersResults(folders.GetRange(0, Math.Min(view.PageSize, folders.Count)));
         }
 
         /// <summary>Looks up the directory (the mailboxes of the store); "SMTP:" alone lists them all.</summary>
@@ -103,18 +86,11 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         private string _user;
         private string _password;
-        private string _domain;
 
         public WebCredentials(string username, string password)
-            : this(username, password, "")
-        {
-        }
-
-        public WebCredentials(string username, string password, string domain)
         {
             _user = username;
             _password = password;
-            _domain = domain;
         }
 
         public string User
@@ -126,21 +102,13 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             get { return _password; }
         }
-
-        public string Domain
-        {
-            get { return _domain; }
-        }
     }
     #endregion
 
     #region Name resolution
     public enum ResolveNameSearchLocation
     {
-        DirectoryOnly,
-        DirectoryThenContacts,
-        ContactsOnly,
-        ContactsThenDirectory
+        DirectoryOnly
     }
 
     public sealed class NameResolution
@@ -165,16 +133,6 @@ namespace Microsoft.Exchange.WebServices.Data
         internal NameResolutionCollection(List<NameResolution> items)
         {
             _items = items;
-        }
-
-        public int Count
-        {
-            get { return _items.Count; }
-        }
-
-        public NameResolution this[int index]
-        {
-            get { return _items[index]; }
         }
 
         public IEnumerator<NameResolution> GetEnumerator()

@@ -53,11 +53,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             get { return _uniqueId; }
         }
-
-        public override string ToString()
-        {
-            return _uniqueId ?? (_folderName + (string.IsNullOrEmpty(_mailbox) ? "" : " (" + _mailbox + ")"));
-        }
     }
     #endregion
 
@@ -72,11 +67,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public Folder(ExchangeService service)
         {
             _service = service;
-        }
-
-        public ExchangeService Service
-        {
-            get { return _service; }
         }
 
         public FolderId Id
@@ -132,7 +122,6 @@ namespace Microsoft.Exchange.WebServices.Data
     public class FolderView
     {
         private int _pageSize;
-        private int _offset;
 
         public FolderView(int pageSize)
         {
@@ -143,33 +132,15 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             get { return _pageSize; }
         }
-
-        public int Offset
-        {
-            get { return _offset; }
-            set { _offset = value; }
-        }
     }
 
     public sealed class FindFoldersResults : IEnumerable<Folder>
     {
         private List<Folder> _folders;
-        private bool _moreAvailable;
 
-        internal FindFoldersResults(List<Folder> folders, bool moreAvailable)
+        internal FindFoldersResults(List<Folder> folders)
         {
             _folders = folders;
-            _moreAvailable = moreAvailable;
-        }
-
-        public List<Folder> Folders
-        {
-            get { return _folders; }
-        }
-
-        public bool MoreAvailable
-        {
-            get { return _moreAvailable; }
         }
 
         public IEnumerator<Folder> GetEnumerator()

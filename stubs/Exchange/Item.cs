@@ -42,11 +42,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             return new MessageBody(BodyType.Text, textBody);
         }
-
-        public override string ToString()
-        {
-            return _text ?? "";
-        }
     }
 
     public sealed class MimeContent
@@ -149,11 +144,6 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             _service = service;
             _itemClass = itemClass;
-        }
-
-        public ExchangeService Service
-        {
-            get { return _service; }
         }
 
         public string ItemClass
