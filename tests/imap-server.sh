@@ -79,7 +79,7 @@ service imap-login {
   }
 }
 CONF
-    dovecot -c "$CONF"
+    dovecot -c "$CONF" </dev/null >"$DIR/dovecot.start.log" 2>&1 || { cat "$DIR/dovecot.start.log" >&2; exit 1; }
     # Wait until it answers on the port.
     for i in $(seq 1 50); do
         if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then
