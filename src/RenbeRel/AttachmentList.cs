@@ -1,22 +1,19 @@
 using System.Net.Sockets;
 using CsvHelper;
 using System.Windows.Forms;
-using Paravit;
+using Welbelix;
 
-using ObjectListViewDemo;
 using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email;
 
 using MRG.Controls.UI;
 using System.Timers;
-using Aspose.Email.Tools;
 
 
 
 using std = global::System;
 using SevenZip;
 
-using Aspose.Email.Exchange;
 using Aspose.Email.Mapi;
 using System.Management;
 using Aspose.Email.Storage.Pst;

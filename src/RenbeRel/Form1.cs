@@ -1,11 +1,11 @@
 #region file_src_code
-using Aspose.Email.Mail;
 using Aspose.Email.Storage.Pst;
 using RenbeRel.Properties;
 using CsvHelper.Configuration;
 using Microsoft.Exchange.WebServices.Data;
 using OfficeOpenXml;
 using Welbelix;
+using MRG.Controls.UI;
 using SevenZip;
 using System;
 using System.Collections.Generic;
@@ -94,7 +94,7 @@ namespace RenbeRel
         private List<clsMessageHeader> InstanceOutlookHeaders;
         private string JsonResult = "";
         private ExchangeService _exchange_client1;
-        private List<string> MailBoxList = new List<string>();
+        public List<string> MailBoxList = new List<string>();
         public string usertype;
         public bool connecting_thread;
 
