@@ -53,6 +53,7 @@ log_path = $DIR/dovecot.log
 ssl = no
 disable_plaintext_auth = no
 auth_mechanisms = plain login
+auth_verbose = yes
 default_internal_user = $INTERNAL_USER
 default_login_user = $LOGIN_USER
 first_valid_uid = 1
