@@ -53,6 +53,7 @@ log_path = $DIR/dovecot.log
 ssl = no
 disable_plaintext_auth = no
 auth_mechanisms = plain login
+auth_verbose = yes
 default_internal_user = $INTERNAL_USER
 default_login_user = $LOGIN_USER
 first_valid_uid = 1
@@ -79,7 +80,7 @@ service imap-login {
   }
 }
 CONF
-    dovecot -c "$CONF"
+    dovecot -c "$CONF" </dev/null >"$DIR/dovecot.start.log" 2>&1 || { cat "$DIR/dovecot.start.log" >&2; exit 1; }
     # Wait until it answers on the port.
     for i in $(seq 1 50); do
         if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then
