@@ -1437,7 +1437,7 @@ namespace RenbeRel
 			{
 				string[] array = folderlbl.Split(new char[]
 				{
-					Path.DirectorySeparatorChar
+					'\\'
 				});
 				FolderInfo folderInfo = this.curPstFile.RootFolder;
 				foreach (string displayName in array)
@@ -1529,7 +1529,7 @@ namespace RenbeRel
 		{
 			string[] array = folderPath.Split(new char[]
 			{
-				Path.DirectorySeparatorChar
+				'\\'
 			});
 			if (FolderType == SaveData.LoadString(6836) || FolderType == SaveData.LoadString(10334) || FolderType == SaveData.LoadString(10354))
 			{
