@@ -15,6 +15,8 @@ namespace RenbeRel.Tests
     // picked in the list, a destination set, and LoadData run as the export button's worker runs it.
     public class SaveDataTests : IDisposable
     {
+        // Form1's constructor waits 5 s for its splash: one main window serves every test here (they run one at a time)
+        private static readonly Lazy<Form1> Main = new Lazy<Form1>(() => new Form1());
         private readonly string _dir;
 
         public SaveDataTests()
@@ -161,43 +163,45 @@ namespace RenbeRel.Tests
             string store = Path.Combine(_dir, "Sample.pst");
             WriteStore(store, mails);
             string dest = Path.Combine(_dir, "out");
-            using (Form1 main = new Form1())
+            Form1 main = Main.Value;
+            main.sourceFileListData.Clear();
+            FormHelper.Get<TreeView>(main, "treeView1").Nodes.Clear();
+            FormHelper.Call(main, "OpenSourceFiles", new object[] { new[] { store } });
+            using (SaveData pts = new SaveData())
             {
-                FormHelper.Call(main, "OpenSourceFiles", new object[] { new[] { store } });
-                using (SaveData pts = new SaveData())
-                {
-                    pts.Owner = main;
-                    pts.tempPath = Path.Combine(_dir, "temp");
-                    pts.treeView = FormHelper.Get<TreeView>(main, "treeView1");
-                    pts.SoftwareAs = softwareAs;
-                    pts.FolderList = FormHelper.Get<List<clsFolderList>>(main, "FolderList");
-                    pts.pd = main.pd;
-                    pts.olmfolderInfo = main.olmfolderInfo;
-                    pts.olmfileInfo = main.olmfileInfo;
-                    pts.sourceFileListData = main.sourceFileListData;
-                    pts.Show();
+                pts.Owner = main;
+                pts.tempPath = Path.Combine(_dir, "temp");
+                pts.treeView = FormHelper.Get<TreeView>(main, "treeView1");
+                pts.SoftwareAs = softwareAs;
+                pts.FolderList = FormHelper.Get<List<clsFolderList>>(main, "FolderList");
+                pts.pd = main.pd;
+                pts.olmfolderInfo = main.olmfolderInfo;
+                pts.olmfileInfo = main.olmfileInfo;
+                pts.zipfile = FormHelper.Get<SevenZip.SevenZipExtractor>(main, "archive");
+                pts.sourceFileListData = main.sourceFileListData;
+                pts.DestinationStoreName = FormHelper.Get<string>(main, "AfRE8STif5");
+                pts.Show();
 
-                    Welbelix.FastObjectListView list = FormHelper.Get<Welbelix.FastObjectListView>(pts, "optionListView");
-                    ExportDataOption picked = list.Objects.Cast<ExportDataOption>().FirstOrDefault(o => o.ExportOption == option);
-                    if (picked != null)
-                    {
-                        list.SelectedObject = picked;
-                        FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
-                    }
-                    else
-                    {
-                        // MHTML has a branch in LoadData but no row in the option list: its export type set as a row would set it
-                        FormHelper.Set(pts, "ExportType", option.ToLower());
-                    }
-                    Assert.Equal(option.ToLower(), FormHelper.Get<string>(pts, "ExportType"));
-                    FormHelper.Set(pts, "DestinationFolderPath", dest);
-                    if (setUp != null)
-                    {
-                        setUp(pts);
-                    }
-                    List<string> messages = CloseMessageBoxes(() => pts.LoadData(pts, null));
-                    Assert.Equal(new[] { "Done. All e-mails saved successfully. Thanks" }, messages);
+                Welbelix.FastObjectListView list = FormHelper.Get<Welbelix.FastObjectListView>(pts, "optionListView");
+                ExportDataOption picked = list.Objects.Cast<ExportDataOption>().FirstOrDefault(o => o.ExportOption == option);
+                if (picked != null)
+                {
+                    list.SelectedObject = picked;
+                    FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
                 }
+                else
+                {
+                    // MHTML has a branch in LoadData but no row in the option list: its export type set as a row would set it
+                    FormHelper.Set(pts, "ExportType", option.ToLower());
+                }
+                Assert.Equal(option.ToLower(), FormHelper.Get<string>(pts, "ExportType"));
+                FormHelper.Set(pts, "DestinationFolderPath", dest);
+                if (setUp != null)
+                {
+                    setUp(pts);
+                }
+                List<string> messages = CloseMessageBoxes(() => pts.LoadData(pts, null));
+                Assert.Equal(new[] { "Done. All e-mails saved successfully. Thanks" }, messages);
             }
             return dest;
         }

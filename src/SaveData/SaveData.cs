@@ -1185,7 +1185,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											SaveData.RecursiveDelete(new DirectoryInfo(text6));
+											SaveData.RecursiveDelete(new DirectoryInfo(text));
 										}
 										catch
 										{
