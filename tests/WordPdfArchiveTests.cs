@@ -144,7 +144,8 @@ namespace RenbeRel.Tests
                         Welbelix.FastObjectListView list = (Welbelix.FastObjectListView)Field(pts, "optionListView").GetValue(pts);
                         list.SelectedObject = list.Objects.Cast<ExportDataOption>().Single(o => o.ExportOption == option);
                         Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
-                        Field(pts, "DestinationFolderPath").SetValue(pts, dest);
+                        // as Bt_DestBrowseFolder_Click makes it: the chosen folder, '\', the export folder, '\'
+                        Field(pts, "DestinationFolderPath").SetValue(pts, dir + "\\out\\");
                         using (Timer timer = new Timer())
                         {
                             // closes the done message, whose modal loop runs this timer
