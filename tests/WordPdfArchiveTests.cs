@@ -48,6 +48,8 @@ namespace RenbeRel.Tests
 
             Assert.Equal(new[] { "Inbox/0.pdf", "Inbox/1.pdf" }, Files(dest));
             string text = Run("pdftotext", "\"" + Path.Combine(dest, "Inbox", "1.pdf") + "\" -");
+            Assert.Contains("From:Carol <carol@fabrikam.example>\n", text);
+            Assert.Contains("To:Alice <alice@contoso.example>\n", text);
             Assert.Contains("Subject:Budget 2021", text);
             Assert.Contains("Attachments:report.txt", text);
             Assert.Contains("The figures are attached.", text);

@@ -30,7 +30,7 @@ namespace RenbeRel
                     {
                         if (!string.IsNullOrEmpty(item.DisplayName) && !string.IsNullOrEmpty(item.EmailAddress))
                         {
-                            strResult += item.DisplayName + " <" + item.EmailAddress + ">";
+                            strResult += item.DisplayName + " &lt;" + item.EmailAddress + "&gt;";
                         }
                         else if (!string.IsNullOrEmpty(item.DisplayName))
                         {
@@ -45,7 +45,7 @@ namespace RenbeRel
                 }
                 if (strResult.Length > 1)
                 {
-                    strResult = strResult.Substring(0, strResult.Length - 1);
+                    strResult = strResult.Substring(0, strResult.Length - 2);
                 }
             }
             catch { }
@@ -61,7 +61,7 @@ namespace RenbeRel
                 {
                     if (!string.IsNullOrEmpty(item.DisplayName) && !string.IsNullOrEmpty(item.Address))
                     {
-                        strResult += item.DisplayName + " <" + item.Address + ">";
+                        strResult += item.DisplayName + " &lt;" + item.Address + "&gt;";
                     }
                     else if (!string.IsNullOrEmpty(item.DisplayName))
                     {
@@ -75,7 +75,7 @@ namespace RenbeRel
                 }
                 if (strResult.Length > 1)
                 {
-                    strResult = strResult.Substring(0, strResult.Length - 1);
+                    strResult = strResult.Substring(0, strResult.Length - 2);
                 }
             }
             catch { }
@@ -97,7 +97,7 @@ namespace RenbeRel
 
                     if (!string.IsNullOrEmpty(message.From.Address))
                     {
-                        strHtmlText += " <" + message.From.Address + ">" + System.Environment.NewLine; ;
+                        strHtmlText += " &lt;" + message.From.Address + "&gt;<br>" + System.Environment.NewLine; ;
                     }
                     else
                     {
@@ -200,7 +200,7 @@ namespace RenbeRel
 
                     if (!string.IsNullOrEmpty(message.SenderEmailAddress))
                     {
-                        strHtmlText += " <" + message.SenderEmailAddress + ">" + System.Environment.NewLine; ;
+                        strHtmlText += " &lt;" + message.SenderEmailAddress + "&gt;<br>" + System.Environment.NewLine; ;
                     }
                     else
                     {
