@@ -79,7 +79,7 @@ namespace vEaUh4NlUIehH2DiuE
                     body = this.HtmlToText(message.BodyHtml);
                 }
             }
-            string[] lines = (body ?? "").Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
+            string[] lines = (body ?? "").Replace("\r\n", "\n").Replace('\r', '\n').TrimEnd('\n').Split('\n');
             if (exportType.ToUpper().Contains("DOCX"))
             {
                 this.WriteDocx(headers, lines, targetFile);
