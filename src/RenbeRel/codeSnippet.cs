@@ -432,6 +432,8 @@ namespace RenbeRel
         private static ISplashForm splashInterface;
         private static System.Threading.Thread splashThread;
         private static string tempStatus = string.Empty;
+        // Mono's libgdiplus can't measure text on two threads at once: the UI thread waits until the splash is drawn.
+        private static System.Threading.ManualResetEvent splashShown = new System.Threading.ManualResetEvent(false);
 
         public static void Show(System.Type splashFormType)
         {
@@ -443,11 +445,13 @@ namespace RenbeRel
             splashThread = new System.Threading.Thread((System.Threading.ThreadStart)delegate
             {
                 CreateInstance(splashFormType);
+                splashForm.Shown += delegate { splashForm.Refresh(); splashShown.Set(); };
                 System.Windows.Forms.Application.Run(splashForm);
             });
             splashThread.IsBackground = true;
             splashThread.SetApartmentState(System.Threading.ApartmentState.STA);
             splashThread.Start();
+            splashShown.WaitOne(10000);
         }
 
         public static string Status
@@ -473,6 +477,7 @@ namespace RenbeRel
                 splashForm.Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(splashForm.Close));
             }
             catch (System.Exception) { }
+            splashThread.Join();
             splashThread = null;
             splashForm = null;
         }
