@@ -10,9 +10,10 @@ namespace RenbeRel.Tests
     public class BrowseTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "RenbeRelBrowse" + Guid.NewGuid().ToString("N"));
-        private readonly Form1 form;
+        private Form1 form;
         private readonly string first;
         private readonly string second;
+        private List<string> messages;
 
         public BrowseTests()
         {
@@ -22,15 +23,24 @@ namespace RenbeRel.Tests
             second = Path.Combine(folder, "second.pst");
             File.Copy(sample, first);
             File.Copy(sample, second);
+        }
+
+        // xunit may run a test's constructor and its body on different threads: the windows are made in the body.
+        private void Open()
+        {
             form = new Form1();
+            // Mono's ListView keeps a selection only once its window exists.
+            IntPtr handle = FormHelper.Get<FastObjectListView>(form, "lvwMailLst").Handle;
             FormHelper.Set(form, "tempdirectory", folder);
-            FormHelper.Call(form, "Form1_Load", null, EventArgs.Empty);
-            FormHelper.Call(form, "OpenSourceFiles", (object)new string[] { first, second, Path.Combine(folder, "missing.pst") });
+            messages = FormHelper.CloseMessageBoxes(() => FormHelper.Call(form, "OpenSourceFiles", (object)new string[] { first, Path.Combine(folder, "missing.pst"), second }));
         }
 
         public void Dispose()
         {
-            form.Dispose();
+            if (form != null)
+            {
+                form.Dispose();
+            }
             Directory.Delete(folder, true);
         }
 
@@ -64,6 +74,9 @@ namespace RenbeRel.Tests
         [Fact]
         public void OpeningTwoFilesLoadsTheirFoldersIntoTheTreeAndTheSourceList()
         {
+            Open();
+            Assert.Single(messages);
+            Assert.Contains("missing.pst", messages[0]);
             Assert.Equal(2, form.sourceFileListData.Count);
             Assert.Equal(2, Tree.Nodes.Count);
             Assert.Equal(first, Tree.Nodes[0].Text);
@@ -79,6 +92,7 @@ namespace RenbeRel.Tests
         [Fact]
         public void SelectingAFolderListsItsItems()
         {
+            Open();
             SelectFolder("Inbox\\");
 
             List<clsMessageHeader> headers = FormHelper.Get<clsFolderList>(form, "selfolder").MessageHeaderList;
@@ -94,6 +108,7 @@ namespace RenbeRel.Tests
         [Fact]
         public void SelectingAMailShowsItsFieldsAttachmentsAndBody()
         {
+            Open();
             SelectFolder("Inbox\\");
             SelectItem(1);
 
@@ -101,12 +116,13 @@ namespace RenbeRel.Tests
             Assert.Contains("@example.com>;", FormHelper.Get<TextBox>(form, "txtTO").Text);
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "agenda.txt")));
             string body = File.Exists(Path.Combine(Path.GetTempPath(), "doc.htm")) ? Path.Combine(Path.GetTempPath(), "doc.htm") : Path.Combine(Path.GetTempPath(), "doc.txt");
-            Assert.Contains("quarterly", File.ReadAllText(body));
+            Assert.Contains("agenda for Friday", File.ReadAllText(body));
         }
 
         [Fact]
         public void SelectingAContactShowsItsDetails()
         {
+            Open();
             SelectFolder("Contacts\\");
             SelectItem(1);
 
@@ -119,6 +135,7 @@ namespace RenbeRel.Tests
         [Fact]
         public void TheContactsButtonLeavesOnlyContactFolders()
         {
+            Open();
             OutlookStyleControls.OutlookBar bar = FormHelper.Get<OutlookStyleControls.OutlookBar>(form, "outlookBar1");
             FormHelper.Call(form, "BAR1_ButtonClick", bar, new OutlookStyleControls.OutlookBar.ButtonClickEventArgs(bar.Buttons[2]));
 

@@ -45,7 +45,7 @@ namespace RenbeRel.Tests
         {
             using (LoginOffice365 login = NewLogin(null))
             {
-                List<string> messages = CloseMessageBoxes(() =>
+                List<string> messages = FormHelper.CloseMessageBoxes(() =>
                 {
                     SetText(login, "txtUserName", "alice@contoso.example");
                     SetText(login, "txtPassword", "wrong");
@@ -112,7 +112,7 @@ namespace RenbeRel.Tests
                     FormHelper.Call(of, "Mapping_FormClosed", map, null);
                     Assert.Equal("bob@contoso.example", of.sourceFileListData[1].Mailbox);
 
-                    List<string> messages = CloseMessageBoxes(() => FormHelper.Call(of, "InsertProgress_DoWork", of, null));
+                    List<string> messages = FormHelper.CloseMessageBoxes(() => FormHelper.Call(of, "InsertProgress_DoWork", of, null));
 
                     Assert.Equal(new[] { Resource("AlreadyConvert") }, messages);
                     Assert.All(of.sourceFileListData, f => Assert.Equal(Resource("MigrationCompletedStatus"), f.Status));
@@ -185,29 +185,6 @@ namespace RenbeRel.Tests
             FormHelper.Get<TextBox>(form, field).Text = text;
         }
 
-        /// <summary>Runs the action, closing each message box it shows (a timer ticks inside the box's modal loop) and returning their texts.</summary>
-        private static List<string> CloseMessageBoxes(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            texts.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
-                            open.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
         #endregion
     }
 }

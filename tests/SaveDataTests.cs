@@ -200,7 +200,7 @@ namespace RenbeRel.Tests
                 {
                     setUp(pts);
                 }
-                List<string> messages = CloseMessageBoxes(() => pts.LoadData(pts, null));
+                List<string> messages = FormHelper.CloseMessageBoxes(() => pts.LoadData(pts, null));
                 Assert.Equal(new[] { "Done. All e-mails saved successfully. Thanks" }, messages);
             }
             return dest;
@@ -243,29 +243,6 @@ namespace RenbeRel.Tests
             return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 1).Replace('\\', '/')).OrderBy(f => f).ToList();
         }
 
-        /// <summary>Runs the action, closing each message box it shows (a timer ticks inside the box's modal loop) and returning their texts.</summary>
-        private static List<string> CloseMessageBoxes(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            texts.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
-                            open.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
 
         #endregion
     }

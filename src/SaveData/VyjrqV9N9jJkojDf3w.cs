@@ -221,7 +221,7 @@ namespace mk55fIMgLKm3tbnyhK
             { 30458, "*" },
             { 30464, "Please wait, creating archive ..." },
             { 30558, ".tar" },
-            { 30570, "7z.exe" },
+            { 30570, "7za.exe" },
             { 30588, "a -y \"" },
             { 30610, "\" -mx=9" },
             { 30628, "Please wait, compressing archive ..." },
