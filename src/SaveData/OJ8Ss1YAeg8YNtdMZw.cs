@@ -4,16 +4,13 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Wordprocessing;
 using MsgReader.Outlook;
 
 namespace vEaUh4NlUIehH2DiuE
 {
     // The project's own converter that SaveData keeps as zipLib: turns the .msg of an item that SaveData has just
-    // written into a Word document of the item's headers and body. DOCX is written as WordprocessingML; DOC as an
-    // RTF document under the .doc name (Word and LibreOffice open both).
+    // written into a Word document of the item's headers and body: an RTF document, under the .doc or .rtf name the
+    // export type gives (Word and LibreOffice open both).
     public class OJ8Ss1YAeg8YNtdMZw
     {
         #region Fields
@@ -80,52 +77,12 @@ namespace vEaUh4NlUIehH2DiuE
                 }
             }
             string[] lines = (body ?? "").Replace("\r\n", "\n").Replace('\r', '\n').TrimEnd('\n').Split('\n');
-            if (exportType.ToUpper().Contains("DOCX"))
-            {
-                this.WriteDocx(headers, lines, targetFile);
-            }
-            else
-            {
-                this.WriteRtf(headers, lines, targetFile);
-            }
+            this.WriteRtf(headers, lines, targetFile);
         }
 
         #endregion
 
         #region Writers
-
-        private void WriteDocx(List<KeyValuePair<string, string>> headers, string[] lines, string targetFile)
-        {
-            using (WordprocessingDocument document = WordprocessingDocument.Create(targetFile, WordprocessingDocumentType.Document))
-            {
-                MainDocumentPart mainPart = document.AddMainDocumentPart();
-                Body body = new Body();
-                foreach (KeyValuePair<string, string> header in headers)
-                {
-                    body.AppendChild(new Paragraph(this.MakeRun(header.Key + " ", true), this.MakeRun(header.Value, false)));
-                }
-                body.AppendChild(new Paragraph());
-                foreach (string line in lines)
-                {
-                    body.AppendChild(new Paragraph(this.MakeRun(line, false)));
-                }
-                mainPart.Document = new Document(body);
-                mainPart.Document.Save();
-            }
-        }
-
-        private Run MakeRun(string text, bool bold)
-        {
-            RunProperties properties = new RunProperties();
-            properties.AppendChild(new RunFonts() { Ascii = this.fontName, HighAnsi = this.fontName, ComplexScript = this.fontName });
-            if (bold)
-            {
-                properties.AppendChild(new Bold());
-            }
-            properties.AppendChild(new FontSize() { Val = (this.fontSize * 2).ToString() });
-            string clean = Regex.Replace(text ?? "", "[\\x00-\\x08\\x0B\\x0C\\x0E-\\x1F]", "");
-            return new Run(properties, new Text(clean) { Space = SpaceProcessingModeValues.Preserve });
-        }
 
         private void WriteRtf(List<KeyValuePair<string, string>> headers, string[] lines, string targetFile)
         {
