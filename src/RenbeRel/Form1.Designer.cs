@@ -496,7 +496,6 @@ namespace RenbeRel
             this.lvwMailLst.TabIndex = 0;
             this.lvwMailLst.View = System.Windows.Forms.View.Details;
             this.lvwMailLst.SelectedIndexChanged += new System.EventHandler(this.DefaultMessageList_SelectedIndexChanged);
-            this.AttCol.AspectName = "Att";
             this.AttCol.Text = "";
             this.AttCol.Width = 24;
             this.TypeCol.AspectName = "szTYPE";
