@@ -115,8 +115,7 @@ namespace RenbeRel.Tests
             Assert.Equal("Agenda for the quarterly review", FormHelper.Get<TextBox>(form, "txtSubject").Text);
             Assert.Contains("@example.com>;", FormHelper.Get<TextBox>(form, "txtTO").Text);
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "agenda.txt")));
-            string body = File.Exists(Path.Combine(Path.GetTempPath(), "doc.htm")) ? Path.Combine(Path.GetTempPath(), "doc.htm") : Path.Combine(Path.GetTempPath(), "doc.txt");
-            Assert.Contains("agenda for Friday", File.ReadAllText(body));
+            Assert.Contains("agenda for Friday", File.ReadAllText(Path.Combine(Path.GetTempPath(), "doc.txt")));
         }
 
         [Fact]
