@@ -29,7 +29,6 @@ namespace RenbeRel
         private void OpenSourceFiles(string[] fileNames)
         {
             loadingStart();
-            setImageList();
             BeginTreeUpdate();
             foreach (string fileName in fileNames)
             {
@@ -56,7 +55,6 @@ namespace RenbeRel
             }
             EndTreeUpdate();
             loadingStop();
-            HideStatusLabel();
         }
 
         private void AddSourceFolders(sourceFileList fileItem, FolderInfo parentFolder, TreeNode parentNode, string parentKey)
@@ -79,11 +77,40 @@ namespace RenbeRel
             }
         }
 
+        // The same mapping as Office365.getFolderImageKey, so the main tree and the Office 365 dialog agree.
         private int GetImageIndex(string name, string containerClass)
         {
             if (containerClass == null)
             {
                 containerClass = "";
+            }
+            if (name == this.ProductName)
+            {
+                return 0;
+            }
+            if (name == Properties.Resources.RSSFeeds || name == Properties.Resources.RSSFeeds1)
+            {
+                return 3;
+            }
+            if (name == Properties.Resources.Favorites)
+            {
+                return 9;
+            }
+            if (name == Properties.Resources.CONFLICTS)
+            {
+                return 7;
+            }
+            if (name == Properties.Resources.LocalFailure)
+            {
+                return 5;
+            }
+            if (name == Properties.Resources.SyncIssue)
+            {
+                return 4;
+            }
+            if (name == Properties.Resources.SearchFolder || name == Properties.Resources.SearchFolder1 || name == Properties.Resources.ServerFailures)
+            {
+                return 10;
             }
             if (name == Properties.Resources.Contacts || containerClass.Contains(Properties.Resources.Contacts1) || containerClass.Contains(Properties.Resources.Contacts2))
             {
@@ -101,13 +128,9 @@ namespace RenbeRel
             {
                 return 6;
             }
-            if (name == Properties.Resources.Tasks || containerClass.Contains(Properties.Resources.IPM_Task) || containerClass.Contains(Properties.Resources.IPM_Task1))
+            if (name == Properties.Resources.Tasks || name == Properties.Resources.Tasks1 || name == Properties.Resources.Tasks2 || containerClass.Contains(Properties.Resources.IPM_Task) || containerClass.Contains(Properties.Resources.IPM_Task1))
             {
                 return 9;
-            }
-            if (name == Properties.Resources.SyncIssue)
-            {
-                return 4;
             }
             return 10;
         }
