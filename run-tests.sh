@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages="mono-complete xvfb xauth xdg-utils wkhtmltopdf p7zip-full poppler-utils dovecot-imapd python3"
+packages="mono-complete xvfb xauth xdg-utils wkhtmltopdf p7zip-full poppler-utils dovecot-imapd python3 fonts-lohit-deva"
 missing=""
 for p in $packages; do
     dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"

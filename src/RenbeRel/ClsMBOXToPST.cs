@@ -107,5 +107,23 @@ namespace RenbeRel
             }
         }
         #endregion Licence text
+
+        #region Opening links and folders
+        // Under Mono, Process.Start of a URL or a folder throws Win32Exception: the target goes to the desktop
+        // opener, as one quoted argument with Windows '\' separators turned into '/'.
+        public static void OpenInShell(string target)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(target);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + target.Replace('\\', '/') + "\"");
+                startInfo.UseShellExecute = false;
+                System.Diagnostics.Process.Start(startInfo);
+            }
+        }
+        #endregion Opening links and folders
     }
 }

@@ -41,7 +41,7 @@ namespace RenbeRel
         {
             if (this.pd.pd_buyurl != "")
             {
-                System.Diagnostics.Process.Start(this.pd.pd_buyurl);
+                ClsMBOXToPST.OpenInShell(this.pd.pd_buyurl);
             }
         }
         void EvaluationsDlg_Load(object e, EventArgs o)

@@ -12,7 +12,7 @@ namespace RenbeRel
     {
         void AboutMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_about_url);
+            OpenInShell(pd.pd_about_url);
         }
 
 
@@ -44,12 +44,12 @@ namespace RenbeRel
 
         void BuyNowMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);
+            OpenInShell(pd.pd_buyurl);
         }
 
         void SupportMeMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_support_url);
+            OpenInShell(pd.pd_support_url);
         }
 
 
@@ -74,17 +74,17 @@ namespace RenbeRel
         // Header Menu, About, Upgrade, Help
         void AboutToolStripMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_about_url);
+            OpenInShell(pd.pd_about_url);
         }
 
         void UpgradeProToolStripMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);
+            OpenInShell(pd.pd_buyurl);
         }
 
         void HelpToolStripMenuItemClicked(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_helpurl);
+            OpenInShell(pd.pd_helpurl);
         }
 
         private void ConnectToOffice365()

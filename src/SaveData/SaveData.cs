@@ -1340,7 +1340,7 @@ namespace RenbeRel
 							this.loadingCircle1.Active = false;
 							this.lblMessageExport.Text = SaveData.LoadString(11600);
 							MessageBox.Show(SaveData.LoadString(11600), this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-							Process.Start(this.DestinationFolderPath);
+							ClsMBOXToPST.OpenInShell(this.DestinationFolderPath);
 						}));
 					}
 					else
@@ -1356,7 +1356,7 @@ namespace RenbeRel
 						this.loadingCircle1.Active = false;
 						this.lblMessageExport.Text = SaveData.LoadString(11600);
 						MessageBox.Show(SaveData.LoadString(11600), this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-						Process.Start(this.DestinationFolderPath);
+						ClsMBOXToPST.OpenInShell(this.DestinationFolderPath);
 					}
 				}
 				catch
