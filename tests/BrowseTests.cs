@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Welbelix;
 using Xunit;
@@ -119,16 +120,46 @@ namespace RenbeRel.Tests
         }
 
         [Fact]
+        public void SelectingAnRtfMailShowsItsTextAndKeepsItsAttachmentInTheTempFolder()
+        {
+            string name = "RenbeRelBrowse" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(first, File.ReadAllText(first).Replace("<Folder name=\"Inbox\" class=\"IPF.Note\">",
+                "<Folder name=\"Inbox\" class=\"IPF.Note\"><Message class=\"IPM.Note\"><Subject>Rtf</Subject>"
+                + "<BodyRtf>{\\rtf1\\ansi a&lt;b\\par second line\\par}</BodyRtf><Attachment name=\"..\\" + name + "\">aGk=</Attachment></Message>"));
+            File.Delete(Path.Combine(Path.GetTempPath(), "doc.txt"));
+            try
+            {
+                Open();
+                SelectFolder("Inbox\\");
+                SelectItem(0);
+
+                Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), name)));
+                Assert.Equal("a<b\nsecond line", File.ReadAllText(Path.Combine(Path.GetTempPath(), "doc.txt")).Trim());
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Path.GetTempPath(), name));
+                File.Delete(Path.GetFullPath(Path.Combine(Path.GetTempPath(), "..", name)));
+            }
+        }
+
+        [Fact]
         public void SelectingAContactShowsItsDetails()
         {
             Open();
+            string temp = Path.Combine(folder, "my temp");
+            Directory.CreateDirectory(temp);
+            FormHelper.Set(form, "tempdirectory", temp);
             SelectFolder("Contacts\\");
             SelectItem(1);
 
-            string details = File.ReadAllText(Path.Combine(folder, "vcard.html"));
+            string details = File.ReadAllText(Path.Combine(temp, "vcard.html"));
             Assert.Contains("<b>Display Name: </b>Ben Ortiz", details);
             Assert.Contains("<b>Home_Address_City: </b>Potsdam", details);
             Assert.Contains("<b>Email1_Address: </b>ben.ortiz@example.com", details);
+            // The page shows the details file through an embed whose src holds the whole path, spaces too.
+            Match src = Regex.Match(File.ReadAllText(Path.Combine(temp, "Doc1.html")), "src\\s*=\\s*(\"([^\"]*)\"|([^\\s>]*))");
+            Assert.Equal(temp + "\\vcard.html", src.Groups[2].Value + src.Groups[3].Value);
         }
 
         [Fact]

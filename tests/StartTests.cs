@@ -1,3 +1,4 @@
+using System.Net;
 using Xunit;
 
 namespace RenbeRel.Tests
@@ -9,6 +10,7 @@ namespace RenbeRel.Tests
         {
             using (Form1 form = new Form1())
             {
+                Assert.Equal((SecurityProtocolType)0, ServicePointManager.SecurityProtocol & SecurityProtocolType.Ssl3);
                 FormHelper.Call(form, "CheckActivation");
 
                 Assert.Equal("MSG Converters (Bundle)", form.pd.pd_title);

@@ -76,7 +76,7 @@ namespace RenbeRel
                         {
                             try
                             {
-                                string filename = System.IO.Path.GetTempPath() + att.FileName;
+                                string filename = System.IO.Path.GetTempPath() + System.IO.Path.GetFileName(att.FileName);
                                 WriteToFile(filename, att.BinaryData);
                                 SubList.Items.Add(att.FileName, _iconListManager.AddFileIcon(filename));
                             }
@@ -97,7 +97,7 @@ namespace RenbeRel
                     }
                     else
                     {
-                        fileName += "doc.htm";
+                        fileName += "doc.txt";
                         System.IO.File.WriteAllText(fileName, ConvertRtfToText(mapiMsg.BodyRtf));
                     }
 
@@ -323,7 +323,7 @@ namespace RenbeRel
                         string OtherStreet = mapiContact.PhysicalAddresses.OtherAddress.Street;
                         if (!string.IsNullOrEmpty(OtherStreet))
                         {
-                            htmlString += "<b>" + "Other_Address_Street: " +OtherStreet + "<br/>";
+                            htmlString += "<b>" + "Other_Address_Street: " + "</b>" +OtherStreet + "<br/>";
                         }
 
                         #endregion
@@ -455,7 +455,7 @@ namespace RenbeRel
                         string PrimaryPhone = mapiContact.Telephones.PrimaryTelephoneNumber;
                         if (!string.IsNullOrEmpty(PrimaryPhone))
                         {
-                            htmlString += "<b>" + "Primary_Phone_No: " +PrimaryPhone + "<br/>";
+                            htmlString += "<b>" + "Primary_Phone_No: " + "</b>" +PrimaryPhone + "<br/>";
                         }
 
                         string RadioPhone = mapiContact.Telephones.RadioTelephoneNumber;
@@ -473,7 +473,7 @@ namespace RenbeRel
                         string TTYTDDPhoneNo = mapiContact.Telephones.TtyTddPhoneNumber;
                         if (!string.IsNullOrEmpty(TTYTDDPhoneNo))
                         {
-                            htmlString += "<b>" + "TTYT_TDD_Phone_No: " +TTYTDDPhoneNo + "<br/>";
+                            htmlString += "<b>" + "TTYT_TDD_Phone_No: " + "</b>" +TTYTDDPhoneNo + "<br/>";
                         }
 
                         #endregion
@@ -482,7 +482,7 @@ namespace RenbeRel
                         string ContactsInitials = mapiContact.NameInfo.Initials;
                         if (!string.IsNullOrEmpty(ContactsInitials))
                         {
-                            htmlString += "<b>" + "Contacts-Initials: " +ContactsInitials + "<br/>";
+                            htmlString += "<b>" + "Contacts-Initials: " + "</b>" +ContactsInitials + "<br/>";
                         }
 
                         string ContactsNickName = mapiContact.NameInfo.Nickname;
@@ -505,8 +505,8 @@ namespace RenbeRel
 
                         string Doc1 = "";
                         string docFile = "<html><body>";
-                        docFile += "<p><embed src =" + filename + " width=700px height=400px></embed></p>";
-                        docFile += "<p><embed src =" + fileName + " width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + filename + "\" width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + fileName + "\" width=700px height=400px></embed></p>";
                         docFile += "</body></html>";
                         try
                         {
@@ -578,8 +578,8 @@ namespace RenbeRel
                         }
                         string Doc1 = "";
                         string docFile = "<html><body>";
-                        docFile += "<p><embed src =" + filename + " width=700px height=400px></embed></p>";
-                        docFile += "<p><embed src =" + fileName + " width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + filename + "\" width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + fileName + "\" width=700px height=400px></embed></p>";
                         docFile += "</body></html>";
                         try
                         {
@@ -642,8 +642,8 @@ namespace RenbeRel
                         }
                         string Doc1 = "";
                         string docFile = "<html><body>";
-                        docFile += "<p><embed src =" + filename + " width=700px height=400px></embed></p>";
-                        docFile += "<p><embed src =" + fileName + " width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + filename + "\" width=700px height=400px></embed></p>";
+                        docFile += "<p><embed src =\"" + fileName + "\" width=700px height=400px></embed></p>";
                         docFile += "</body></html>";
                         try
                         {
@@ -676,7 +676,10 @@ namespace RenbeRel
                 }
                 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, pd.pd_title);
+            }
         }
 
     }

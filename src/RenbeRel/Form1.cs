@@ -276,7 +276,7 @@ namespace RenbeRel
             Splasher.Status = SplashStatusText;
             Thread.Sleep(100);
             Splasher.Close();
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             Run();
         }
 

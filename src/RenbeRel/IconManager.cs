@@ -171,14 +171,24 @@ namespace RenbeRel
 
             int imageIndex = ((System.Windows.Forms.ImageList)ImageList[0]).Images.Count;
 
+            // The image list keeps its own copy of each icon: the read icon is disposed once added.
             if (!LargeSmallIconMode)
             {
-                ((System.Windows.Forms.ImageList)ImageList[0]).Images.Add(IconReader.GetFileIcon(filePath, IconSize, false));
+                using (System.Drawing.Icon icon = IconReader.GetFileIcon(filePath, IconSize, false))
+                {
+                    ((System.Windows.Forms.ImageList)ImageList[0]).Images.Add(icon);
+                }
             }
             else
             {
-                ((System.Windows.Forms.ImageList)ImageList[0]).Images.Add(IconReader.GetFileIcon(filePath, IconReader.IconSize.Small, false));
-                ((System.Windows.Forms.ImageList)ImageList[1]).Images.Add(IconReader.GetFileIcon(filePath, IconReader.IconSize.Large, false));
+                using (System.Drawing.Icon small = IconReader.GetFileIcon(filePath, IconReader.IconSize.Small, false))
+                {
+                    ((System.Windows.Forms.ImageList)ImageList[0]).Images.Add(small);
+                }
+                using (System.Drawing.Icon large = IconReader.GetFileIcon(filePath, IconReader.IconSize.Large, false))
+                {
+                    ((System.Windows.Forms.ImageList)ImageList[1]).Images.Add(large);
+                }
             }
 
             AddToList(extension.ToUpper(), imageIndex);

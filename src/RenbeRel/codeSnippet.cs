@@ -432,7 +432,8 @@ namespace RenbeRel
         private static ISplashForm splashInterface;
         private static System.Threading.Thread splashThread;
         private static string tempStatus = string.Empty;
-        // Mono's libgdiplus can't measure text on two threads at once: the UI thread waits until the splash is drawn.
+        // Mono's libgdiplus can't measure text on two threads at once: the UI thread waits until the splash is drawn
+        // (Close too, so the splash has its window when it is told to close).
         private static System.Threading.ManualResetEvent splashShown = new System.Threading.ManualResetEvent(false);
 
         public static void Show(System.Type splashFormType)
@@ -442,6 +443,7 @@ namespace RenbeRel
             {
                 throw new System.Exception("SplashScreenManager Error.");
             }
+            splashShown.Reset();
             splashThread = new System.Threading.Thread((System.Threading.ThreadStart)delegate
             {
                 CreateInstance(splashFormType);
@@ -463,15 +465,20 @@ namespace RenbeRel
                     tempStatus = value;
                     return;
                 }
-                splashForm.Invoke((System.Delegate)(SplashStatusChangedHandler)(str => {
-                    splashInterface.SetStatusInfo(str);
-                }), new object[] { value });
+                try
+                {
+                    splashForm.Invoke((System.Delegate)(SplashStatusChangedHandler)(str => {
+                        splashInterface.SetStatusInfo(str);
+                    }), new object[] { value });
+                }
+                catch (System.Exception) { }
             }
         }
 
         public static void Close()
         {
             if (splashThread == null || splashForm == null) return;
+            splashShown.WaitOne();
             try
             {
                 splashForm.Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(splashForm.Close));

@@ -198,7 +198,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.task"))
+                        if (fullpath != null && (fl.folderInfo.ContainerClass ?? "").ToLower().Contains("ipf.task"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -237,7 +237,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.journal"))
+                        if (fullpath != null && (fl.folderInfo.ContainerClass ?? "").ToLower().Contains("ipf.journal"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -276,7 +276,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.stickynote"))
+                        if (fullpath != null && (fl.folderInfo.ContainerClass ?? "").ToLower().Contains("ipf.stickynote"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -315,7 +315,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.contact"))
+                        if (fullpath != null && (fl.folderInfo.ContainerClass ?? "").ToLower().Contains("ipf.contact"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -354,7 +354,7 @@ namespace RenbeRel
                         string _fn = "";
                         TreeNode tnd = null;
                         string fullpath = fl.FullPath;
-                        if (fullpath != null && fl.folderInfo.ContainerClass.ToLower().Contains("ipf.appointment"))
+                        if (fullpath != null && (fl.folderInfo.ContainerClass ?? "").ToLower().Contains("ipf.appointment"))
                         {
                             fullpath = fullpath.Replace(fNode.Text, "");
                             foreach (var t in fullpath.Split(c))
@@ -646,7 +646,10 @@ namespace RenbeRel
                     // delete folder
                     Directory.Delete(folderPath);
                 }
-                catch { }
+                catch
+                {
+                    return false;
+                }
             }
             catch
             {
@@ -817,9 +820,11 @@ namespace RenbeRel
             string strOutput = "";
             try
             {
-                System.Windows.Forms.RichTextBox rich = new System.Windows.Forms.RichTextBox();
-                rich.Rtf = candidate;
-                strOutput = rich.Text;
+                using (System.Windows.Forms.RichTextBox rich = new System.Windows.Forms.RichTextBox())
+                {
+                    rich.Rtf = candidate;
+                    strOutput = rich.Text;
+                }
             }
             catch { }
 
