@@ -87,6 +87,15 @@ namespace RenbeRel
                 List<string> mailBoxList = new List<string>();
                 foreach (NameResolution resolution in service.ResolveName("SMTP:", ResolveNameSearchLocation.DirectoryOnly, false))
                 {
+                    try
+                    {
+                        // the directory lists every mailbox of the tenant: only those this account can open are offered
+                        Folder.Bind(service, new FolderId(WellKnownFolderName.MsgFolderRoot, resolution.Mailbox.Address));
+                    }
+                    catch (ServiceResponseException)
+                    {
+                        continue;
+                    }
                     if (!mailBoxList.Contains(resolution.Mailbox.Address))
                     {
                         mailBoxList.Add(resolution.Mailbox.Address);

@@ -686,10 +686,14 @@ namespace RenbeRel
                 try
                 {
                     email.Save(DestFolderId);
-                    System.IO.File.Delete(tempTaskFileName);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    System.IO.File.Delete(tempTaskFileName);
                 }
                 email = null;
             }
@@ -874,9 +878,9 @@ namespace RenbeRel
                     }
 
                     string homecountrycode = external365contact.PhysicalAddresses.HomeAddress.CountryCode;
-                    if (!string.IsNullOrEmpty(homecountrycode))
+                    if (!string.IsNullOrEmpty(homecountrycode) && string.IsNullOrEmpty(phyhomeaddress.CountryOrRegion))
                     {
-                        phyhomeaddress.CountryOrRegion = phyhomeaddress.CountryOrRegion + homecountrycode;
+                        phyhomeaddress.CountryOrRegion = homecountrycode;
                     }
 
                     string homepostalcode = external365contact.PhysicalAddresses.HomeAddress.PostalCode;
@@ -1182,8 +1186,9 @@ namespace RenbeRel
                 {
                     office365Contact.Save(DestFolderId);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception)
@@ -1221,17 +1226,19 @@ namespace RenbeRel
                     mailItem.Location = calendar.Location;
                     mailItem.End = calendar.EndDate;
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 try
                 {
                     mailItem.Save(DestFolderId);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception)
@@ -1261,8 +1268,9 @@ namespace RenbeRel
                 {
                     mailItem.Save(DestFolderId);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception)
@@ -1310,8 +1318,9 @@ namespace RenbeRel
                 {
                     mailItem.Save(DestFolderId);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception)
@@ -1358,8 +1367,9 @@ namespace RenbeRel
                 {
                     mailItem.Save(DestFolderId);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception)
@@ -1541,6 +1551,7 @@ namespace RenbeRel
                         catch (Exception fope)
                         {
                             Console.WriteLine(fope.Message);
+                            throw;
                         }
                     }
                 }
@@ -1549,7 +1560,7 @@ namespace RenbeRel
             catch (Exception oErr)
             {
                 Console.WriteLine(oErr.Message);
-                return null;
+                throw;
             }
         }
 
@@ -1653,7 +1664,16 @@ namespace RenbeRel
                     srcFile.Status = Properties.Resources.MigrationStartedStatus;
                     if (FolderList != null)
                     {
-                        Aspose.Email.Storage.Pst.PersonalStorage InputPST = storestream = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(SrcFile);
+                        Aspose.Email.Storage.Pst.PersonalStorage InputPST;
+                        try
+                        {
+                            InputPST = storestream = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(SrcFile);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            continue;
+                        }
                         try
                         {
                             if (progressBar1.InvokeRequired)

@@ -25,6 +25,8 @@ namespace RenbeRel.Tests
             _store = Path.Combine(_dir, "store");
             AddMailbox("alice@contoso.example", "alice-pw");
             AddMailbox("bob@contoso.example", "bob-pw");
+            // alice may open bob's mailbox (full access); bob may open only his own
+            File.WriteAllText(Path.Combine(_store, "bob@contoso.example", "fullaccess"), "alice@contoso.example");
             Environment.SetEnvironmentVariable("EWS_MAILBOX_STORE", _store);
         }
 
@@ -141,7 +143,67 @@ namespace RenbeRel.Tests
             Assert.Empty(Item("bob@contoso.example", "Inbox"));
         }
 
+        [Fact]
+        public void APlainUserIsOfferedOnlyTheirOwnMailbox()
+        {
+            using (Form1 form = new Form1())
+            {
+                LogIn(form, "bob@contoso.example", "bob-pw");
+
+                Assert.Equal(new[] { "bob@contoso.example" }, form.MailBoxList);
+                Assert.Equal("user", form.usertype);
+            }
+        }
+
+        [Fact]
+        public void ConvertReportsAnUnreadableFileAndAMailboxGoneSinceLoginAndGoesOnWithTheRest()
+        {
+            string brokenPst = WriteSource("broken.pst", "<Folder name='Notes' class='IPF.Note'><Message class='IPM.Note'><Subject>Lost</Subject></Message></Folder>");
+            string bobPst = WriteSource("bob.pst", "<Folder name='Inbox' class='IPF.Note'><Message class='IPM.Note'><Subject>For Bob</Subject></Message></Folder>");
+            string alicePst = WriteSource("alice.pst", "<Folder name='Sent Items' class='IPF.Note'><Message class='IPM.Note'><Subject>From Alice</Subject></Message></Folder>");
+            using (Form1 form = new Form1())
+            {
+                FormHelper.Call(form, "OpenSourceFiles", new object[] { new string[] { brokenPst, bobPst, alicePst } });
+                LogIn(form, "alice@contoso.example", "alice-pw");
+                using (Office365 of = new Office365())
+                {
+                    of.tempPath = _dir;
+                    of.SoftwareAs = "Trial Version";
+                    of.exservices = form.exchange_client;
+                    of.MailBoxList = form.MailBoxList;
+                    of.username = form.defaultusername;
+                    of.pd = form.pd;
+                    of.sourceFileListData = form.sourceFileListData;
+                    FormHelper.Call(of, "LoadFiles", of, EventArgs.Empty);
+                    Assert.Equal("bob@contoso.example", of.sourceFileListData[1].Mailbox);
+                    // since the login, the first file was damaged and bob's mailbox was removed
+                    File.WriteAllText(brokenPst, "not a store");
+                    Directory.Delete(Path.Combine(_store, "bob@contoso.example"), true);
+
+                    List<string> messages = FormHelper.CloseMessageBoxes(() => FormHelper.Call(of, "InsertProgress_DoWork", of, null));
+
+                    Assert.Equal(3, messages.Count);
+                    Assert.Contains("broken.pst", messages[0]);
+                    Assert.Equal("The SMTP address has no mailbox associated with it.", messages[1]);
+                    Assert.Equal(Resource("AlreadyConvert"), messages[2]);
+                    Assert.Equal(Resource("MigrationCompletedStatus"), of.sourceFileListData[2].Status);
+                    Assert.True(FormHelper.Get<Button>(of, "btnLogin").Enabled);
+                }
+            }
+            Assert.Equal("From Alice", (string)Item("alice@contoso.example", "Sent Items").Single().Element("Subject"));
+        }
+
         #region Helpers
+        private static void LogIn(Form1 form, string user, string password)
+        {
+            using (LoginOffice365 login = NewLogin(form))
+            {
+                SetText(login, "txtUserName", user);
+                SetText(login, "txtPassword", password);
+                FormHelper.Call(login, "btnLogin_Click", login, EventArgs.Empty);
+            }
+        }
+
         private void AddMailbox(string address, string password)
         {
             Directory.CreateDirectory(Path.Combine(_store, address));

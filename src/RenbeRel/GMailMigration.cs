@@ -305,7 +305,16 @@ namespace RenbeRel
                         this.FolderList = sfl.FolderList;
                         if (this.FolderList != null)
                         {
-                            using (var pst = pstFiles = PersonalStorage.FromFile(fileName))
+                            try
+                            {
+                                pstFiles = PersonalStorage.FromFile(fileName);
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                continue;
+                            }
+                            using (var pst = pstFiles)
                             {
                                 foreach (clsFolderList fl in this.FolderList)
                                 {
@@ -341,7 +350,11 @@ namespace RenbeRel
                                                         imapClient1.SelectFolder(imapFolderInfo.Name);
                                                         imapClient1.SubscribeFolder(imapClient1.CurrentFolder.Name);
                                                     }
-                                                    catch (Exception) { }
+                                                    catch (Exception ex)
+                                                    {
+                                                        imapFolderInfo = null;
+                                                        MessageBox.Show(ex.Message, this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                    }
 
                                                     try
                                                     {
@@ -650,7 +663,7 @@ namespace RenbeRel
                 if (mailserverSecurity == "SSL")
                     imapClient1.SecurityOptions = SecurityOptions.Auto;
                 else if (mailserverSecurity == "STARTLS(TLS)")
-                    imapClient1.SecurityOptions = SecurityOptions.None;
+                    imapClient1.SecurityOptions = SecurityOptions.SSLExplicit;
                 else if (mailserverSecurity == "STARTLS(TLS) Auto")
                     imapClient1.SecurityOptions = SecurityOptions.SSLAuto;
                 else if (mailserverSecurity == "TLS")
@@ -778,11 +791,14 @@ namespace RenbeRel
                 try
                 {
                     imapClient1.AppendMessage(imapClient1.CurrentFolder.Name, tempFilePath);
-                    File.Delete(tempFilePath);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    File.Delete(tempFilePath);
                 }
 
             }
@@ -834,7 +850,6 @@ namespace RenbeRel
             {
 
                 ImapFolderInfo imifi = null;
-                CreateFolderPath(publicFolderPath);
                 publicFolderPath = publicFolderPath.Replace("/", "\\");
 
                 if (publicFolderPath.Length > 2 && publicFolderPath.Substring(0, 1) == "\\")
@@ -855,6 +870,7 @@ namespace RenbeRel
 
                     publicFolderPath = defaultFolderName + "\\" + publicFolderPath.Replace("\\", "\\");
                 }
+                CreateFolderPath(publicFolderPath);
 
                 if (imapClient1.ExistFolder(publicFolderPath))
                     imifi = imapClient1.GetFolderInfo(publicFolderPath);

@@ -2,6 +2,7 @@
 // a local mailbox store. The store folder is named by the environment variable EWS_MAILBOX_STORE
 // (default: <LocalApplicationData>/EwsMailboxStore). Layout:
 //   <store>/<mailbox address>/password        the mailbox's password (first line); sign-in checks it
+//   <store>/<mailbox address>/fullaccess      the other users (one address a line) who may open this mailbox
 //   <store>/<mailbox address>/folder.xml      the mailbox root (MsgFolderRoot)
 //   <store>/<mailbox address>/<folder>/...    one directory per mail folder, folder.xml holds its
 //                                             display name and folder class
@@ -139,6 +140,13 @@ namespace Microsoft.Exchange.WebServices.Data
             if (mailboxPath == null)
             {
                 throw new ServiceResponseException("The SMTP address has no mailbox associated with it.");
+            }
+            string fullAccess = Path.Combine(mailboxPath, "fullaccess");
+            if (!string.Equals(Path.GetFileName(mailboxPath), user, StringComparison.OrdinalIgnoreCase)
+                && !(File.Exists(fullAccess) && File.ReadAllLines(fullAccess).Any(line => string.Equals(line.Trim(), user, StringComparison.OrdinalIgnoreCase))))
+            {
+                // another user's mailbox opens only with full access to it, else Exchange answers as for a missing folder
+                throw new ServiceResponseException("The specified folder could not be found in the store.");
             }
             if (!File.Exists(Path.Combine(mailboxPath, "folder.xml")))
             {
