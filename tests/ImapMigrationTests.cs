@@ -39,6 +39,65 @@ namespace RenbeRel.Tests
         }
 
         [Fact]
+        public void TheStartTlsOptionRefusesAServerWithoutStartTls()
+        {
+            using (GMailMigration imp = OpenDialog(new List<sourceFileList>(), new Product() { pd_title = "MSG Converters (Bundle)" }, ClsMBOXToPST.TrialStatusText, Path.GetTempPath()))
+            {
+                FormHelper.Get<ComboBox>(imp, "cmbServerSecurity").SelectedItem = "STARTLS(TLS)";
+                List<string> messages = LogIn(imp, ImapServer.Password);
+
+                Assert.Equal(new[] { "Unable to login to the account. Error is - The IMAP server does not support the STARTTLS extension.." }, messages);
+                Assert.Equal("Not Connected", FormHelper.Get<Label>(imp, "lblLoginStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void AnUnreadableSourceFileIsReportedAndTheOtherFilesAreMigrated()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "RenbeRelImapTest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            string broken = Path.Combine(work, "Broken.pst");
+            string pst = Path.Combine(work, "Mailbox.pst");
+            File.WriteAllText(broken, MakeStore(("Drafts", "IPF.Note", 1)));
+            File.WriteAllText(pst, MakeStore(("Archive", "IPF.Note", 2)));
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    FormHelper.Set(form, "tempdirectory", work);
+                    FormHelper.Call(form, "CheckActivation");
+                    FormHelper.Call(form, "OpenSourceFiles", (object)new[] { broken, pst });
+                    File.WriteAllText(broken, "damaged since it was opened");
+                    using (GMailMigration imp = OpenDialog(form.sourceFileListData, form.pd, FormHelper.Get<string>(form, "szLicenseStatus"), work))
+                    {
+                        Assert.Empty(LogIn(imp, ImapServer.Password));
+
+                        List<string> messages = MessageBoxAnswerer.Collect(() => imp.LoadData(imp, new DoWorkEventArgs(null)));
+
+                        Assert.Equal(2, messages.Count);
+                        Assert.Contains("Broken.pst", messages[0]);
+                        Assert.Equal("Done. All e-mails moved successfully. Thanks", messages[1]);
+                        Assert.True(FormHelper.Get<TreeView>(imp, "tvFolders").Enabled);
+                    }
+                }
+
+                using (MailKit.Net.Imap.ImapClient client = new MailKit.Net.Imap.ImapClient())
+                {
+                    client.Connect("127.0.0.1", server.Port, SecureSocketOptions.None);
+                    client.Authenticate(ImapServer.User, ImapServer.Password);
+                    IMailFolder archive = client.GetFolder("INBOX/Archive");
+                    archive.Open(FolderAccess.ReadOnly);
+                    Assert.Equal(2, archive.Count);
+                    client.Disconnect(true);
+                }
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
         public void MigrationCopiesEachCheckedFolderIntoAnImapFolderUpToTheTrialLimit()
         {
             string work = Path.Combine(Path.GetTempPath(), "RenbeRelImapTest-" + Guid.NewGuid().ToString("N"));
