@@ -79,27 +79,12 @@ namespace RenbeRel.Tests
             {
                 // File > Select Source File, then Office 365: not connected yet, so LoginOffice365 signs in
                 FormHelper.Call(form, "OpenSourceFiles", new object[] { new string[] { alicePst, archivePst } });
-                using (LoginOffice365 login = NewLogin(form))
-                {
-                    SetText(login, "txtUserName", "alice@contoso.example");
-                    SetText(login, "txtPassword", "alice-pw");
-                    FormHelper.Call(login, "btnLogin_Click", login, EventArgs.Empty);
-                }
+                LogIn(form, "alice@contoso.example", "alice-pw");
                 Assert.True(form.connecting_thread);
                 Assert.Equal(new[] { "alice@contoso.example", "bob@contoso.example" }, form.MailBoxList);
 
-                using (Office365 of = new Office365())
+                using (Office365 of = NewOffice365(form))
                 {
-                    of.tempPath = _dir;
-                    of.SoftwareAs = "Trial Version";
-                    of.exservices = form.exchange_client;
-                    of.connecting_thread = form.connecting_thread;
-                    of.MailBoxList = form.MailBoxList;
-                    of.username = form.defaultusername;
-                    of.usertype = form.usertype;
-                    of.pd = form.pd;
-                    of.sourceFileListData = form.sourceFileListData;
-                    FormHelper.Call(of, "LoadFiles", of, EventArgs.Empty);
                     // alice.pst matched alice's mailbox by name; archive.pst went to the signed-in user: map it to bob
                     Assert.Equal("alice@contoso.example", of.sourceFileListData[1].Mailbox);
                     Mapping map = new Mapping();
@@ -165,16 +150,8 @@ namespace RenbeRel.Tests
             {
                 FormHelper.Call(form, "OpenSourceFiles", new object[] { new string[] { brokenPst, bobPst, alicePst } });
                 LogIn(form, "alice@contoso.example", "alice-pw");
-                using (Office365 of = new Office365())
+                using (Office365 of = NewOffice365(form))
                 {
-                    of.tempPath = _dir;
-                    of.SoftwareAs = "Trial Version";
-                    of.exservices = form.exchange_client;
-                    of.MailBoxList = form.MailBoxList;
-                    of.username = form.defaultusername;
-                    of.pd = form.pd;
-                    of.sourceFileListData = form.sourceFileListData;
-                    FormHelper.Call(of, "LoadFiles", of, EventArgs.Empty);
                     Assert.Equal("bob@contoso.example", of.sourceFileListData[1].Mailbox);
                     // since the login, the first file was damaged and bob's mailbox was removed
                     File.WriteAllText(brokenPst, "not a store");
@@ -194,6 +171,23 @@ namespace RenbeRel.Tests
         }
 
         #region Helpers
+        /// <summary>The Office 365 dialog as Form1's menu item sets it up, its files loaded.</summary>
+        private Office365 NewOffice365(Form1 form)
+        {
+            Office365 of = new Office365();
+            of.tempPath = _dir;
+            of.SoftwareAs = "Trial Version";
+            of.exservices = form.exchange_client;
+            of.connecting_thread = form.connecting_thread;
+            of.MailBoxList = form.MailBoxList;
+            of.username = form.defaultusername;
+            of.usertype = form.usertype;
+            of.pd = form.pd;
+            of.sourceFileListData = form.sourceFileListData;
+            FormHelper.Call(of, "LoadFiles", of, EventArgs.Empty);
+            return of;
+        }
+
         private static void LogIn(Form1 form, string user, string password)
         {
             using (LoginOffice365 login = NewLogin(form))
