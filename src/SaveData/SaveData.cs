@@ -167,6 +167,7 @@ namespace RenbeRel
 							string[] subKeyNames = registryKey.GetSubKeyNames();
 							for (int i = 0; i < subKeyNames.Length; i++)
 							{
+								double.TryParse(subKeyNames[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num2);
 								if (num2 > num)
 								{
 									num = num2;
@@ -496,6 +497,10 @@ namespace RenbeRel
 												int chkpstcount = 0;
 												foreach (MessageInfo messageInfo in enumerable)
 												{
+													if (this.cancelProc == 1)
+													{
+														break;
+													}
 													if (this.checkSplit.Checked)
 													{
 														chkpstcount++;
@@ -504,6 +509,7 @@ namespace RenbeRel
 															this.glfilesize = (long)num * 1024L * 1024L * 1024L;
 															if (this.glfilesize > 0 && new FileInfo(this.DestinationFilePath).Length >= this.glfilesize)
 															{
+																this.ReleaseStore();
 																this.CreatePST(this.getPSTPath(this.selectedFolderPath), this.DestinationStoreName);
 																this.AddFolder(chkthisfolderpath, folderx.ContainerClass);
 																this.rootFolderInfo = this.SearchFolders(chkthisfolderpath.ToString());
@@ -624,64 +630,74 @@ namespace RenbeRel
 															IEnumerable<MessageInfo> enumerable = folderx.EnumerateMessages();
 															foreach (MessageInfo messageInfo in enumerable)
 															{
+																if (this.cancelProc == 1)
+																{
+																	break;
+																}
 																if (this.SoftwareAs.ToLower() != SaveData.LoadString(26124) && cnt > 29)
 																{
 																	break;
 																}
-																MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
-																if (mapiMessage != null)
+																try
 																{
-																	bool flag2 = false;
-																	if (this.chkDates.Checked)
+																	MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+																	if (mapiMessage != null)
 																	{
-																		if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
+																		bool flag2 = false;
+																		if (this.chkDates.Checked)
 																		{
-																			flag2 = false;
-																		}
-																		else
-																		{
-																			flag2 = true;
-																		}
-																	}
-																	if (!flag2)
-																	{
-																		if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
-																		{
-																			MapiContact mapiContact = (MapiContact)mapiMessage.ToMapiMessageItem();
-																			if (mapiContact != null)
+																			if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 																			{
-																				exportNSFLib._set_contact(mapiContact);
+																				flag2 = false;
+																			}
+																			else
+																			{
+																				flag2 = true;
 																			}
 																		}
-																		else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10354)))
+																		if (!flag2)
 																		{
-																			MapiCalendar mapiCalendar = (MapiCalendar)mapiMessage.ToMapiMessageItem();
-																			if (mapiCalendar != null)
+																			if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
 																			{
-																				exportNSFLib._set_calendar(mapiCalendar, "");
+																				MapiContact mapiContact = (MapiContact)mapiMessage.ToMapiMessageItem();
+																				if (mapiContact != null)
+																				{
+																					exportNSFLib._set_contact(mapiContact);
+																				}
+																			}
+																			else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10354)))
+																			{
+																				MapiCalendar mapiCalendar = (MapiCalendar)mapiMessage.ToMapiMessageItem();
+																				if (mapiCalendar != null)
+																				{
+																					exportNSFLib._set_calendar(mapiCalendar, "");
+																				}
+																			}
+																			else
+																			{
+																				exportNSFLib._set_mail(mapiMessage);
 																			}
 																		}
-																		else
+																		cnt++;
+																		if (this.lblMessageExport.InvokeRequired)
 																		{
-																			exportNSFLib._set_mail(mapiMessage);
+																			this.lblMessageExport.Invoke(new MethodInvoker(delegate()
+																			{
+																				this.progressBar1.Value = cnt;
+																				if (mapiMessage.Subject != null)
+																				{
+																					this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																				}
+																			}));
+																		}
+																		else if (mapiMessage.Subject != null)
+																		{
+																			this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
 																		}
 																	}
-																	cnt++;
-																	if (this.lblMessageExport.InvokeRequired)
-																	{
-																		this.lblMessageExport.Invoke(new MethodInvoker(delegate()
-																		{
-																			this.progressBar1.Value = cnt;
-																			if (mapiMessage.Subject != null)
-																			{
-																				this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
-																			}
-																		}));
-																	}
-																	else if (mapiMessage.Subject != null)
-																	{
-																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
-																	}
+																}
+																catch
+																{
 																}
 															}
 														}
@@ -764,72 +780,82 @@ namespace RenbeRel
 													{
 														foreach (MessageInfo messageInfo in enumerable)
 														{
+															if (this.cancelProc == 1)
+															{
+																break;
+															}
 															if (this.SoftwareAs.ToLower() != SaveData.LoadString(26124) && cnt > 29)
 															{
 																break;
 															}
-															MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
-															if (mapiMessage != null)
+															try
 															{
-																bool flag3 = false;
-																if (this.chkDates.Checked)
+																MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+																if (mapiMessage != null)
 																{
-																	if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
+																	bool flag3 = false;
+																	if (this.chkDates.Checked)
 																	{
-																		flag3 = false;
-																	}
-																	else
-																	{
-																		flag3 = true;
-																	}
-																}
-																if (!flag3)
-																{
-																	if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
-																	{
-																		MapiContact mapiContact = (MapiContact)mapiMessage.ToMapiMessageItem();
-																		if (mapiContact != null)
+																		if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 																		{
-																			createCSV.WriteContactRecord(mapiContact, cnt);
+																			flag3 = false;
+																		}
+																		else
+																		{
+																			flag3 = true;
 																		}
 																	}
-																	else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10354)))
+																	if (!flag3)
 																	{
-																		MapiCalendar mapiCalendar = (MapiCalendar)mapiMessage.ToMapiMessageItem();
-																		if (mapiCalendar != null)
+																		if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
 																		{
-																			createCSV.WriteCalendarRecord(mapiCalendar, cnt);
+																			MapiContact mapiContact = (MapiContact)mapiMessage.ToMapiMessageItem();
+																			if (mapiContact != null)
+																			{
+																				createCSV.WriteContactRecord(mapiContact, cnt);
+																			}
+																		}
+																		else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10354)))
+																		{
+																			MapiCalendar mapiCalendar = (MapiCalendar)mapiMessage.ToMapiMessageItem();
+																			if (mapiCalendar != null)
+																			{
+																				createCSV.WriteCalendarRecord(mapiCalendar, cnt);
+																			}
+																		}
+																		else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10418)))
+																		{
+																			MapiTask mapiTask = (MapiTask)mapiMessage.ToMapiMessageItem();
+																			if (mapiTask != null)
+																			{
+																				createCSV.WriteTaskRecord(mapiTask, cnt);
+																			}
+																		}
+																		else
+																		{
+																			createCSV.WriteMailRecord(mapiMessage, cnt);
 																		}
 																	}
-																	else if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10418)))
+																	cnt++;
+																	if (this.lblMessageExport.InvokeRequired)
 																	{
-																		MapiTask mapiTask = (MapiTask)mapiMessage.ToMapiMessageItem();
-																		if (mapiTask != null)
+																		this.lblMessageExport.Invoke(new MethodInvoker(delegate()
 																		{
-																			createCSV.WriteTaskRecord(mapiTask, cnt);
-																		}
+																			this.progressBar1.Value = cnt;
+																			if (mapiMessage.Subject != null)
+																			{
+																				this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																			}
+																		}));
 																	}
-																	else
+																	else if (mapiMessage.Subject != null)
 																	{
-																		createCSV.WriteMailRecord(mapiMessage, cnt);
+																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
 																	}
 																}
-																cnt++;
-																if (this.lblMessageExport.InvokeRequired)
-																{
-																	this.lblMessageExport.Invoke(new MethodInvoker(delegate()
-																	{
-																		this.progressBar1.Value = cnt;
-																		if (mapiMessage.Subject != null)
-																		{
-																			this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
-																		}
-																	}));
-																}
-																else if (mapiMessage.Subject != null)
-																{
-																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
-																}
+															}
+															catch
+															{
 															}
 														}
 													}
@@ -916,6 +942,10 @@ namespace RenbeRel
 												IEnumerable<MessageInfo> enumerable = folderx.EnumerateMessages();
 												foreach (MessageInfo messageInfo in enumerable)
 												{
+													if (this.cancelProc == 1)
+													{
+														break;
+													}
 													try
 													{
 														if (this.SoftwareAs.ToLower() != SaveData.LoadString(26124) && cnt > 29)
@@ -1252,45 +1282,55 @@ namespace RenbeRel
 												IEnumerable<MessageInfo> enumerable = folderx.EnumerateMessages();
 												foreach (MessageInfo messageInfo in enumerable)
 												{
+													if (this.cancelProc == 1)
+													{
+														break;
+													}
 													if (this.SoftwareAs.ToLower() != SaveData.LoadString(26124) && cnt > 29)
 													{
 														break;
 													}
-													MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
-													bool flag5 = false;
-													if (this.chkDates.Checked)
+													try
 													{
-														if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
+														MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+														bool flag5 = false;
+														if (this.chkDates.Checked)
 														{
-															flag5 = false;
-														}
-														else
-														{
-															flag5 = true;
-														}
-													}
-													if (!flag5)
-													{
-														string text10 = this.tempPath + SaveData.LoadString(11396) + cnt.ToString() + SaveData.LoadString(11366);
-														mapiMessage.Save(text10, Aspose.Email.SaveOptions.DefaultEml);
-														mboxrdStorageWriter.WriteMessage(Aspose.Email.MailMessage.Load(text10));
-														File.Delete(text10);
-													}
-													cnt++;
-													if (this.lblMessageExport.InvokeRequired)
-													{
-														this.lblMessageExport.Invoke(new MethodInvoker(delegate()
-														{
-															this.progressBar1.Value = cnt;
-															if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
+															if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 															{
-																this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																flag5 = false;
 															}
-														}));
+															else
+															{
+																flag5 = true;
+															}
+														}
+														if (!flag5)
+														{
+															string text10 = this.tempPath + SaveData.LoadString(11396) + cnt.ToString() + SaveData.LoadString(11366);
+															mapiMessage.Save(text10, Aspose.Email.SaveOptions.DefaultEml);
+															mboxrdStorageWriter.WriteMessage(Aspose.Email.MailMessage.Load(text10));
+															File.Delete(text10);
+														}
+														cnt++;
+														if (this.lblMessageExport.InvokeRequired)
+														{
+															this.lblMessageExport.Invoke(new MethodInvoker(delegate()
+															{
+																this.progressBar1.Value = cnt;
+																if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
+																{
+																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																}
+															}));
+														}
+														else if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
+														{
+															this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+														}
 													}
-													else if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
+													catch
 													{
-														this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
 													}
 												}
 											}
@@ -1324,6 +1364,10 @@ namespace RenbeRel
 								}
 							}
 						}
+					}
+					if (this.cancelProc == 1)
+					{
+						return;
 					}
 					if (this.btn_ExportNow.InvokeRequired)
 					{
@@ -1359,8 +1403,25 @@ namespace RenbeRel
 						ClsMBOXToPST.OpenInShell(this.DestinationFolderPath);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					try
+					{
+						this.btn_ExportNow.Invoke(new MethodInvoker(delegate()
+						{
+							this.btn_ExportNow.Enabled = true;
+							this.FolderTree.Enabled = true;
+							this.DataExpGrpbx.Enabled = true;
+							this.pstDestOptionsGrpbx.Enabled = true;
+							this.optionListView.Enabled = true;
+							this.loadingPNL.Visible = false;
+							this.loadingCircle1.Active = false;
+							MessageBox.Show(ex.Message, this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						}));
+					}
+					catch
+					{
+					}
 				}
 			}
 		}
@@ -1419,9 +1480,10 @@ namespace RenbeRel
 		{
 			try
 			{
-				FileStream fileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-				fileStream.Write(_ByteArray, 0, _ByteArray.Length);
-				fileStream.Close();
+				using (FileStream fileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+				{
+					fileStream.Write(_ByteArray, 0, _ByteArray.Length);
+				}
 				return true;
 			}
 			catch (Exception arg)
@@ -1806,6 +1868,7 @@ namespace RenbeRel
 
 		private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			this.cancelProc = 1;
 			try
 			{
 				if (this.workerThread != null && this.workerThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.workerThread != null)
@@ -2206,7 +2269,7 @@ namespace RenbeRel
 				{ 31234, 31246 },
 				{ 31302, 31312 },
 				{ 31366, 31378 },
-				{ 31046, 31058 },
+				{ 30318, 30406 },
 				{ 31426, 31436 },
 				{ 31482, 31492 },
 				{ 31548, 31558 },

@@ -123,7 +123,7 @@ namespace RenbeRel
                             foreach (var item in message.Attachments)
                             {
                                 strHtmlText += item.Name + ",";
-                                string strFilePath = Path.Combine(tempPath, item.Name);
+                                string strFilePath = Path.Combine(tempPath, Path.GetFileName(item.Name));
                                 item.Save(strFilePath);
                             }
 
@@ -175,7 +175,7 @@ namespace RenbeRel
         {
             try
             {
-                byte[] stuffs = System.Text.Encoding.Default.GetBytes(text);
+                byte[] stuffs = System.Text.Encoding.UTF8.GetBytes(text);
                 byte[] bFile = File.ReadAllBytes(file);
                 if (bFile.Count() > 0)
                 {
@@ -226,7 +226,7 @@ namespace RenbeRel
                             foreach (var item in message.Attachments)
                             {
                                 strHtmlText += item.FileName + ",";
-                                string strFilePath = Path.Combine(tempPath, item.FileName);
+                                string strFilePath = Path.Combine(tempPath, Path.GetFileName(item.FileName));
                                 item.Save(strFilePath);
                             }
 
@@ -250,7 +250,7 @@ namespace RenbeRel
                         }
                     }
                     catch { }
-                    string binPath = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
+                    string binPath = Path.Combine(Path.GetDirectoryName(typeof(PDFCreator).Assembly.Location), "wkhtmltopdf.exe");
                     ProcessStartInfo startInfo = new ProcessStartInfo();
                     startInfo.FileName = binPath;
                     startInfo.UseShellExecute = false;

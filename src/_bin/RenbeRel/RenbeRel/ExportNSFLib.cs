@@ -226,6 +226,7 @@ namespace RenbeRel
             {
                 string popPath1 = DateTime.Now.ToString();
                 popPath1 = popPath1.Replace(@":", "");
+                popPath1 = popPath1.Replace(@"/", "");
                 popPath = GetPathName(destonationPath, dbName + popPath1 + populatedString + @".nsf");
             }
             return popPath;
@@ -301,15 +302,12 @@ namespace RenbeRel
                     _doc.ReplaceItemValue("Body", mapiCalendar2.Body);
                     _doc.ReplaceItemValue("SendTo", szRecipientsTo);
                    _doc.ReplaceItemValue("From", SenderEmailAddress);
-                    _doc.ReplaceItemValue("From", "");
                     _doc.ReplaceItemValue("Location", mapiCalendar2.Location);
 
-                    object postValue_3 = _doc.GetItemValue("SendTo");
                     string mailsendersname = nSession.UserName;
                     _doc.ReplaceItemValue("DeliveryReport", "DELIVERED");
                     _doc.AppendItemValue("DeliveryReport", mailsendersname);
                     _doc.ReplaceItemValue("Location", mapiCalendar2.Location);
-                    _doc.Send(false, ref postValue_3);
                 }
                 catch
                 {
@@ -426,6 +424,7 @@ namespace RenbeRel
                                 continue;
                             SaveFile(attach_tmp, attachment.BinaryData);
                             rti.EmbedObject(EMBED_TYPE.EMBED_ATTACHMENT, "", attach_tmp, "Attachment");
+                            File.Delete(attach_tmp);
                         }
                         catch { continue; }
                         
@@ -446,10 +445,11 @@ namespace RenbeRel
             {
                 if (buffer != null)
                 {
-                    FileStream fsNew = new FileStream(str_dest_file_path_with_file_name,
-                        FileMode.Create, FileAccess.Write);
-                    fsNew.Write(buffer, 0, buffer.Length);
-                    fsNew.Close();
+                    using (FileStream fsNew = new FileStream(str_dest_file_path_with_file_name,
+                        FileMode.Create, FileAccess.Write))
+                    {
+                        fsNew.Write(buffer, 0, buffer.Length);
+                    }
                     return true;
                 }
                 else
@@ -522,7 +522,7 @@ namespace RenbeRel
                 mailDoc.ReplaceItemValue("CarPhone", mContact.Telephones.CarTelephoneNumber);
                 mailDoc.ReplaceItemValue("OfficePhoneNumber", mContact.Telephones.CompanyMainTelephoneNumber);
                 mailDoc.ReplaceItemValue("HomePhoneNumber", mContact.Telephones.DefaultTelephoneNumber);
-                mailDoc.ReplaceItemValue("FaxNumber", mContact.ElectronicAddresses.HomeFax.FaxNumber);
+                mailDoc.ReplaceItemValue("HomeFAXPhoneNumber", mContact.ElectronicAddresses.HomeFax.FaxNumber);
                 mailDoc.ReplaceItemValue("WebPage", mContact.PersonalInfo.PersonalHomePage);
                 mailDoc.ReplaceItemValue("WorkZip", mContact.PhysicalAddresses.WorkAddress.PostalCode);
                 mailDoc.ReplaceItemValue("WorkCountry", mContact.PhysicalAddresses.WorkAddress.Country);
@@ -555,7 +555,6 @@ namespace RenbeRel
                 {
                     mailDoc.ReplaceItemValue("InternetAddress", mContact.ElectronicAddresses.Email3.EmailAddress);
                 }
-                mailDoc.ReplaceItemValue("AltFullName", mContact.NameInfo.DisplayName);
                 mailDoc.ReplaceItemValue("WebSite", mContact.PersonalInfo.PersonalHomePage);
                 mailDoc.ReplaceItemValue("Office", mContact.ProfessionalInfo.OfficeLocation);
 
