@@ -94,6 +94,9 @@ namespace RenbeRel.Tests
             Assert.Contains("Form: Appointment", appointment);
             Assert.Contains("Location: Room 1", appointment);
             Assert.Contains("StartDateTime: 2021-05-06 09:00:00", appointment);
+            // kept with its attendees, not sent to them
+            Assert.Contains("SendTo: Alice<alice@contoso.example>;", appointment);
+            Assert.DoesNotContain("PostedDate", appointment);
 
             // contacts go to the address book created beside the mail database
             string person = File.ReadAllText(Directory.GetFiles(Path.Combine(dest, "Sample.nsf.nsf", "Contacts"), "*.txt").Single());
@@ -137,7 +140,7 @@ namespace RenbeRel.Tests
             return dest;
         }
 
-        /// <summary>Inbox with a plain mail and an HTML mail with an attachment, Contacts, Calendar and Tasks with one item each.</summary>
+        /// <summary>Inbox with a plain mail and an HTML mail with an attachment, Contacts, Calendar (its appointment with an attendee) and Tasks with one item each.</summary>
         private static void WriteStore(string path)
         {
             XElement root = new XElement("Folder", new XAttribute("name", ""), new XAttribute("class", ""),
@@ -165,7 +168,8 @@ namespace RenbeRel.Tests
                         new XElement("Email1.EmailAddress", "dan@fabrikam.example"))),
                 new XElement("Folder", new XAttribute("name", "Calendar"), new XAttribute("class", "IPF.Appointment"),
                     new XElement("Message", new XAttribute("class", "IPM.Appointment"), new XElement("Subject", "Planning"),
-                        new XElement("Location", "Room 1"), new XElement("StartDate", "2021-05-06T09:00:00"), new XElement("EndDate", "2021-05-06T10:00:00"))),
+                        new XElement("Location", "Room 1"), new XElement("StartDate", "2021-05-06T09:00:00"), new XElement("EndDate", "2021-05-06T10:00:00"),
+                        new XElement("Recipient", new XAttribute("type", "TO"), new XAttribute("name", "Alice"), new XAttribute("address", "alice@contoso.example")))),
                 new XElement("Folder", new XAttribute("name", "Tasks"), new XAttribute("class", "IPF.Task"),
                     new XElement("Message", new XAttribute("class", "IPM.Task"), new XElement("Subject", "Send invoice"),
                         new XElement("DueDate", "2021-05-07T00:00:00"))));

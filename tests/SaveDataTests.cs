@@ -18,6 +18,7 @@ namespace RenbeRel.Tests
         // Form1's constructor waits 5 s for its splash: one main window serves every test here (they run one at a time)
         private static readonly Lazy<Form1> Main = new Lazy<Form1>(() => new Form1());
         private readonly string _dir;
+        private List<string> _messages;
 
         public SaveDataTests()
         {
@@ -155,10 +156,41 @@ namespace RenbeRel.Tests
             }
         }
 
+        [Fact]
+        public void AnItemThatCannotBeReadIsSkippedAndTheRestOfItsFolderExported()
+        {
+            string store = Path.Combine(_dir, "Sample.pst");
+            string dest = Export("MBOX", ClsMBOXToPST.FullStatusText, 3, sd => File.WriteAllText(store, File.ReadAllText(store).Replace("bnVtYmVycw==", "#")));
+
+            string mbox = File.ReadAllText(Path.Combine(dest, "Inbox", "Inbox.mbox"));
+            Assert.Contains("Subject: Mail 0", mbox);
+            Assert.Contains("Subject: Mail 2", mbox);
+        }
+
+        [Fact]
+        public void ClosingTheDialogStopsTheExportAndShowsNoDoneMessage()
+        {
+            string dest = Export("EML", ClsMBOXToPST.FullStatusText, 3, sd => FormHelper.Call(sd, "SaveData_FormClosing", sd, new FormClosingEventArgs(CloseReason.UserClosing, false)), false);
+
+            Assert.Empty(Files(dest));
+            Assert.Empty(_messages);
+        }
+
+        [Fact]
+        public void AStoreThatFailsToOpenIsReportedAndTheDialogEnabledAgain()
+        {
+            SaveData dialog = null;
+            Export("EML", ClsMBOXToPST.FullStatusText, 3, sd => { dialog = sd; File.Delete(Path.Combine(_dir, "Sample.pst")); }, false);
+
+            Assert.Contains("Sample.pst", _messages.Single());
+            Assert.True(FormHelper.Get<Button>(dialog, "btn_ExportNow").Enabled);
+            Assert.False(FormHelper.Get<MRG.Controls.UI.LoadingCircle>(dialog, "loadingCircle1").Active);
+        }
+
         #region Helpers
 
         /// <summary>Writes the test store (the stand-in's container file) and runs the Save Data job on it; returns the destination.</summary>
-        private string Export(string option, string softwareAs, int mails, Action<SaveData> setUp)
+        private string Export(string option, string softwareAs, int mails, Action<SaveData> setUp, bool done = true)
         {
             string store = Path.Combine(_dir, "Sample.pst");
             WriteStore(store, mails);
@@ -183,25 +215,19 @@ namespace RenbeRel.Tests
                 pts.Show();
 
                 Welbelix.FastObjectListView list = FormHelper.Get<Welbelix.FastObjectListView>(pts, "optionListView");
-                ExportDataOption picked = list.Objects.Cast<ExportDataOption>().FirstOrDefault(o => o.ExportOption == option);
-                if (picked != null)
-                {
-                    list.SelectedObject = picked;
-                    FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
-                }
-                else
-                {
-                    // MHTML has a branch in LoadData but no row in the option list: its export type set as a row would set it
-                    FormHelper.Set(pts, "ExportType", option.ToLower());
-                }
+                list.SelectedObject = list.Objects.Cast<ExportDataOption>().Single(o => o.ExportOption == option);
+                FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
                 Assert.Equal(option.ToLower(), FormHelper.Get<string>(pts, "ExportType"));
                 FormHelper.Set(pts, "DestinationFolderPath", dest);
                 if (setUp != null)
                 {
                     setUp(pts);
                 }
-                List<string> messages = FormHelper.CloseMessageBoxes(() => pts.LoadData(pts, null));
-                Assert.Equal(new[] { "Done. All e-mails saved successfully. Thanks" }, messages);
+                _messages = FormHelper.CloseMessageBoxes(() => pts.LoadData(pts, null));
+                if (done)
+                {
+                    Assert.Equal(new[] { "Done. All e-mails saved successfully. Thanks" }, _messages);
+                }
             }
             return dest;
         }

@@ -17,9 +17,9 @@ namespace RenbeRel.Tests
 {
     // Save Data to PDF, DOC, RTF and the archive (issue 7): a store made through the stand-in, opened by Form1, the
     // dialog set as Form1.BitBtnPSTPathClicked sets it, the option picked in its list and LoadData run as its worker does.
-    // PdfCreator starts wkhtmltopdf.exe from the current folder, SaveData the archiver from Application.StartupPath: the
-    // wrappers sit in the build folder, so the current folder is set there, and the archive job runs in a process
-    // started from that folder.
+    // PdfCreator starts wkhtmltopdf.exe, SaveData the archiver, from the program's folder: the wrappers sit in the build
+    // folder, so the PDF and archive jobs run in a process whose program sits there, started from another folder; the
+    // PDF job there has a system code page other than UTF-8.
     public class WordPdfArchiveTests : IDisposable
     {
         private readonly string dir;
@@ -44,9 +44,12 @@ namespace RenbeRel.Tests
         [Fact]
         public void PdfWritesAPdfPerMailWithItsHeadersAndBody()
         {
-            string dest = Export("PDF", this.dir);
+            string dest = ExportInAProcess("PDF", "LANG=C");
 
             Assert.Equal(new[] { "Inbox/0.pdf", "Inbox/1.pdf" }, Files(dest));
+            string first = Run("pdftotext", "\"" + Path.Combine(dest, "Inbox", "0.pdf") + "\" -");
+            Assert.Contains("Subject:Gr\u00fc\u00dfe\n", first);
+            Assert.Contains("Attachments:Q1/notes.txt,\nContent:", first);
             string text = Run("pdftotext", "\"" + Path.Combine(dest, "Inbox", "1.pdf") + "\" -");
             Assert.Contains("From:Carol <carol@fabrikam.example>\n", text);
             Assert.Contains("To:Alice <alice@contoso.example>\n", text);
@@ -77,15 +80,7 @@ namespace RenbeRel.Tests
         [Fact]
         public void ArchivePacksTheExportedItemsIntoATgz()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string runner = Path.Combine(bin, "WordPdfArchiveTests.Runner.exe");
-            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll" }, runner);
-            parameters.GenerateExecutable = true;
-            CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
-                "class Runner { static void Main(string[] a) { System.Reflection.Assembly.LoadFrom(a[0]).GetType(a[1]).GetMethod(a[2]).Invoke(null, new object[] { a[3], a[4] }); } }");
-            Assert.Empty(compiled.Errors);
-            Run("mono", "\"" + runner + "\" \"" + Path.Combine(bin, "RenbeRel.Tests.dll") + "\" " + typeof(WordPdfArchiveTests).FullName + " Export TGZ \"" + this.dir + "\"");
-            string dest = Path.Combine(this.dir, "out");
+            string dest = ExportInAProcess("TGZ", "");
 
             Assert.Equal(new[] { "Sample.tgz" }, Files(dest));
             byte[] tar;
@@ -109,6 +104,20 @@ namespace RenbeRel.Tests
 
         #region Helpers
 
+        /// <summary>Runs Export in a mono process whose program sits in the build folder, with the environment settings given.</summary>
+        private string ExportInAProcess(string option, string environment)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string runner = Path.Combine(bin, "WordPdfArchiveTests.Runner.exe");
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll" }, runner);
+            parameters.GenerateExecutable = true;
+            CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "class Runner { static void Main(string[] a) { System.Reflection.Assembly.LoadFrom(a[0]).GetType(a[1]).GetMethod(a[2]).Invoke(null, new object[] { a[3], a[4] }); } }");
+            Assert.Empty(compiled.Errors);
+            Run("env", environment + " mono \"" + runner + "\" \"" + Path.Combine(bin, "RenbeRel.Tests.dll") + "\" " + typeof(WordPdfArchiveTests).FullName + " Export " + option + " \"" + this.dir + "\"");
+            return Path.Combine(this.dir, "out");
+        }
+
         /// <summary>Makes the store in dir, opens it in Form1 and runs the Save Data job to dir/out with the option.</summary>
         public static string Export(string option, string dir)
         {
@@ -116,7 +125,7 @@ namespace RenbeRel.Tests
             using (PersonalStorage pst = PersonalStorage.Create(store, FileFormatVersion.Unicode))
             {
                 FolderInfo inbox = pst.RootFolder.AddSubFolder("Inbox", "IPF.Note");
-                inbox.AddMessage(Mail("Hello", "Caf\u00e9: {tea}", null));
+                inbox.AddMessage(Mail("Gr\u00fc\u00dfe", "Caf\u00e9: {tea}", new MapiAttachment("Q1/notes.txt", Encoding.ASCII.GetBytes("tea"))));
                 inbox.AddMessage(Mail("Budget 2021", "The figures are attached.", new MapiAttachment("report.txt", Encoding.ASCII.GetBytes("1 2 3"))));
                 MapiMessage contact = new MapiMessage();
                 contact.MessageClass = "IPM.Contact";
@@ -127,7 +136,7 @@ namespace RenbeRel.Tests
             Directory.CreateDirectory(dest);
             Directory.CreateDirectory(Path.Combine(dir, "temp"));
             string oldDirectory = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Environment.CurrentDirectory = dir;
             try
             {
                 using (Form1 main = new Form1())

@@ -250,7 +250,7 @@ namespace RenbeRel
                         }
                     }
                     catch { }
-                    string binPath = Path.Combine(Path.GetDirectoryName(typeof(PDFCreator).Assembly.Location), "wkhtmltopdf.exe");
+                    string binPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "wkhtmltopdf.exe");
                     ProcessStartInfo startInfo = new ProcessStartInfo();
                     startInfo.FileName = binPath;
                     startInfo.UseShellExecute = false;
