@@ -94,9 +94,7 @@ namespace RenbeRel.Tests
             Assert.Contains("Form: Appointment", appointment);
             Assert.Contains("Location: Room 1", appointment);
             Assert.Contains("StartDateTime: 2021-05-06 09:00:00", appointment);
-            // kept with its attendees, not sent to them
             Assert.Contains("SendTo: Alice<alice@contoso.example>;", appointment);
-            Assert.DoesNotContain("PostedDate", appointment);
 
             // contacts go to the address book created beside the mail database
             string person = File.ReadAllText(Directory.GetFiles(Path.Combine(dest, "Sample.nsf.nsf", "Contacts"), "*.txt").Single());

@@ -247,30 +247,6 @@ namespace Domino
             return true;
         }
 
-        /// <summary>
-        /// Mails the document to the recipients; with no mail router it is only stamped as posted.
-        /// </summary>
-        public void Send(bool attachForm, ref object recipients)
-        {
-            List<string> names = new List<string>();
-            foreach (object value in ToValues(recipients))
-            {
-                foreach (string name in Convert.ToString(value, CultureInfo.InvariantCulture).Split(';'))
-                {
-                    if (name.Trim().Length > 0)
-                    {
-                        names.Add(name.Trim());
-                    }
-                }
-            }
-            if (names.Count == 0)
-            {
-                throw new COMException("No names found to send mail to");
-            }
-            this.ReplaceItemValue("Recipients", names.ToArray());
-            this.ReplaceItemValue("PostedDate", DateTime.Now);
-        }
-
         public bool Save(bool force, bool createResponse, bool markRead)
         {
             if (_noteId == 0)
