@@ -19,10 +19,10 @@ namespace RenbeRel {
         private MRG.Controls.UI.LoadingCircle loadingfolderpath;
         private System.Windows.Forms.Label pFolder;
         private System.Windows.Forms.Label label4;
-        private Welbelix.FastObjectListView ObjectListView1;
-        private Welbelix.OLVColumn olvPSTname;
-        private Welbelix.OLVColumn olvSubItem;
-        private Welbelix.OLVColumn olvProgress;
+        private BrightIdeasSoftware.FastObjectListView ObjectListView1;
+        private BrightIdeasSoftware.OLVColumn olvPSTname;
+        private BrightIdeasSoftware.OLVColumn olvSubItem;
+        private BrightIdeasSoftware.OLVColumn olvProgress;
         private System.Windows.Forms.Panel panelMenu;
         private System.Windows.Forms.Panel treePanel;
         private System.Windows.Forms.LinkLabel lblLocalfile;
@@ -39,10 +39,10 @@ namespace RenbeRel {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Office365));
             this.groupProcess = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.ObjectListView1 = new Welbelix.FastObjectListView();
-            this.olvPSTname = new Welbelix.OLVColumn();
-            this.olvSubItem = new Welbelix.OLVColumn();
-            this.olvProgress = new Welbelix.OLVColumn();
+            this.ObjectListView1 = new BrightIdeasSoftware.FastObjectListView();
+            this.olvPSTname = new BrightIdeasSoftware.OLVColumn();
+            this.olvSubItem = new BrightIdeasSoftware.OLVColumn();
+            this.olvProgress = new BrightIdeasSoftware.OLVColumn();
             this.btnLogin = new System.Windows.Forms.Button();
             this.treemailbox = new System.Windows.Forms.TreeView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
@@ -105,7 +105,7 @@ namespace RenbeRel {
             this.ObjectListView1.Location = new System.Drawing.Point(10, 30);
             this.ObjectListView1.Name = "ObjectListView1";
             this.ObjectListView1.RowHeight = 20;
-            this.ObjectListView1.SelectColumnsOnRightClickBehaviour = Welbelix.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.ObjectListView1.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
             this.ObjectListView1.ShowGroups = false;
             this.ObjectListView1.ShowImagesOnSubItems = true;
             this.ObjectListView1.Size = new System.Drawing.Size(467, 241);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Welbelix;
+using BrightIdeasSoftware;
 using Xunit;
 
 namespace RenbeRel.Tests

@@ -125,7 +125,7 @@ namespace RenbeRel.Tests
                     pts.sourceFileListData = main.sourceFileListData;
                     pts.Show();
 
-                    Welbelix.FastObjectListView list = FormHelper.Get<Welbelix.FastObjectListView>(pts, "optionListView");
+                    BrightIdeasSoftware.FastObjectListView list = FormHelper.Get<BrightIdeasSoftware.FastObjectListView>(pts, "optionListView");
                     list.SelectedObject = list.Objects.Cast<ExportDataOption>().Single(o => o.ExportOption == option);
                     FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
                     Assert.Equal(option.ToLower(), FormHelper.Get<string>(pts, "ExportType"));

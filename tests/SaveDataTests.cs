@@ -211,10 +211,10 @@ namespace RenbeRel.Tests
                 pts.olmfileInfo = main.olmfileInfo;
                 pts.zipfile = FormHelper.Get<SevenZip.SevenZipExtractor>(main, "archive");
                 pts.sourceFileListData = main.sourceFileListData;
-                pts.DestinationStoreName = FormHelper.Get<string>(main, "AfRE8STif5");
+                pts.DestinationStoreName = FormHelper.Get<string>(main, "destinationStoreName");
                 pts.Show();
 
-                Welbelix.FastObjectListView list = FormHelper.Get<Welbelix.FastObjectListView>(pts, "optionListView");
+                BrightIdeasSoftware.FastObjectListView list = FormHelper.Get<BrightIdeasSoftware.FastObjectListView>(pts, "optionListView");
                 list.SelectedObject = list.Objects.Cast<ExportDataOption>().Single(o => o.ExportOption == option);
                 FormHelper.Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
                 Assert.Equal(option.ToLower(), FormHelper.Get<string>(pts, "ExportType"));

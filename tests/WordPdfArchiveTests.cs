@@ -152,7 +152,7 @@ namespace RenbeRel.Tests
                         pts.pd = main.pd;
                         pts.sourceFileListData = main.sourceFileListData;
                         pts.Show();
-                        Welbelix.FastObjectListView list = (Welbelix.FastObjectListView)Field(pts, "optionListView").GetValue(pts);
+                        BrightIdeasSoftware.FastObjectListView list = (BrightIdeasSoftware.FastObjectListView)Field(pts, "optionListView").GetValue(pts);
                         list.SelectedObject = list.Objects.Cast<ExportDataOption>().Single(o => o.ExportOption == option);
                         Call(pts, "optionListView_SelectedIndexChanged", list, EventArgs.Empty);
                         // as Bt_DestBrowseFolder_Click makes it: the chosen folder, '\', the export folder, '\'

@@ -1,7 +1,7 @@
 using System.Net.Sockets;
 using CsvHelper;
 using System.Windows.Forms;
-using Welbelix;
+using BrightIdeasSoftware;
 
 using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email;

@@ -99,7 +99,7 @@ namespace RenbeRel
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = ((System.Drawing.Image)(componentResourceManager.GetObject("MboYFVPg7K.Image")));
+            this.pictureBox1.Image = ((System.Drawing.Image)(componentResourceManager.GetObject("pictureBox1.Image")));
             this.pictureBox1.Location = new System.Drawing.Point(118, 10);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(315, 83);

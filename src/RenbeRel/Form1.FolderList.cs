@@ -7,7 +7,7 @@ using Aspose.Email;
 using System.IO;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
-using Welbelix;
+using BrightIdeasSoftware;
 
 namespace RenbeRel
 {
@@ -534,7 +534,7 @@ namespace RenbeRel
 
                             foreach (MessageInfo item in messageInfoCollection)
                             {
-                                if (eQpRhFMSji == true)
+                                if (stopListing == true)
                                 {
                                     break;
                                 }
@@ -672,13 +672,13 @@ namespace RenbeRel
 
                 oFileItem = GFLIST;
                 FolderList = GFLIST.FolderList;
-                GZHRFjUXxU = oFileItem.FilePath;
+                sourceFilePath = oFileItem.FilePath;
                 a3TRaS69pT = false;
 
 
                 TreeNode sNode = treeView1.SelectedNode;
                 string selectedFolder = "";
-                eNqEfsmyM1 = "";
+                selectedOLMFolderPath = "";
 
                 selectedFolder = sNode.FullPath;
                 selectedFolder = selectedFolder.Replace(oFileItem.FilePath + "\\", "");
@@ -703,7 +703,7 @@ namespace RenbeRel
                         {
                             if (!item.FolderPath.Contains("post"))
                             {
-                                eNqEfsmyM1 = item.FolderPath;
+                                selectedOLMFolderPath = item.FolderPath;
                             }
 
                             found = true;
@@ -727,10 +727,10 @@ namespace RenbeRel
         {
             try
             {
-                eQpRhFMSji = false;
+                stopListing = false;
                 TreeNode sNode = treeView1.SelectedNode;
                 string selectedFolder = "";
-                eNqEfsmyM1 = "";
+                selectedOLMFolderPath = "";
 
                 selectedFolder = sNode.FullPath;
                 selfolder = null;

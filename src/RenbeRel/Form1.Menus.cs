@@ -29,7 +29,7 @@ namespace RenbeRel
             pts.olmfileInfo = olmfileInfo;
             pts.zipfile = archive;
             pts.sourceFileListData = this.sourceFileListData;
-            pts.DestinationStoreName = this.AfRE8STif5;
+            pts.DestinationStoreName = this.destinationStoreName;
             pts.FormClosed += new FormClosedEventHandler((ss, ee) =>
             {
 
@@ -127,7 +127,7 @@ namespace RenbeRel
             of.tempPath = tempdirectory;
             of.treeView = treeView1;
             of.SoftwareAs = szLicenseStatus;
-            of.SourceOLMPath = GZHRFjUXxU;
+            of.SourceOLMPath = sourceFilePath;
             of.FolderList = FolderList;
             of.exservices = this.exchange_client;
             of.connecting_thread = this.connecting_thread;
@@ -140,7 +140,7 @@ namespace RenbeRel
             of.olmfileInfo = olmfileInfo;
             of.zipfile = archive;
             of.sourceFileListData = this.sourceFileListData;
-            of.DestinationStoreName = this.AfRE8STif5;
+            of.DestinationStoreName = this.destinationStoreName;
             of.FormClosed += new FormClosedEventHandler((ss, ee) =>
             {
 
@@ -152,7 +152,7 @@ namespace RenbeRel
 
         private void Form1_Enter(object sender, EventArgs e)
         {
-            eQpRhFMSji = true;
+            stopListing = true;
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -198,7 +198,7 @@ namespace RenbeRel
             imp.tempPath = tempdirectory;
             imp.treeView = treeView1;
             imp.SoftwareAs = szLicenseStatus;
-            imp.SourceOLMPath = GZHRFjUXxU;
+            imp.SourceOLMPath = sourceFilePath;
             imp.FolderList = FolderList;
             imp.pd = pd;
             imp.Plan = lc.Plan;
@@ -206,7 +206,7 @@ namespace RenbeRel
             imp.olmfileInfo = olmfileInfo;
             imp.zipfile = archive;
             imp.sourceFileListData = this.sourceFileListData;
-            imp.DestinationStoreName = this.AfRE8STif5;
+            imp.DestinationStoreName = this.destinationStoreName;
             imp.FormClosed += new FormClosedEventHandler((ss, ee) =>
             {
 

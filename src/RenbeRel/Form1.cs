@@ -4,7 +4,7 @@ using RenbeRel.Properties;
 using CsvHelper.Configuration;
 using Microsoft.Exchange.WebServices.Data;
 using OfficeOpenXml;
-using Welbelix;
+using BrightIdeasSoftware;
 using MRG.Controls.UI;
 using SevenZip;
 using System;
@@ -99,11 +99,11 @@ namespace RenbeRel
         public bool connecting_thread;
 
         private string _defaultusername;
-        private bool eQpRhFMSji;
+        private bool stopListing;
         private bool a3TRaS69pT;
-        private string eNqEfsmyM1 = "";
-        private string GZHRFjUXxU = "";
-        private string AfRE8STif5 = "";
+        private string selectedOLMFolderPath = "";
+        private string sourceFilePath = "";
+        private string destinationStoreName = "";
         private string tempdirectory = "";
 
         private string _source_defaultusername;

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using Microsoft.Win32;
-using Welbelix;
+using BrightIdeasSoftware;
 
 namespace RenbeRel
 {

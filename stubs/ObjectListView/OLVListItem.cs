@@ -1,7 +1,7 @@
-// Stand-in for ObjectListView's row (`Welbelix.OLVListItem`): a ListViewItem that carries its row object.
+// Stand-in for ObjectListView's row (`BrightIdeasSoftware.OLVListItem`): a ListViewItem that carries its row object.
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     #region OLVListItem
 

@@ -1,11 +1,11 @@
-// Stand-in for ObjectListView's column (`Welbelix.OLVColumn`): a ListView column that shows the row object's
+// Stand-in for ObjectListView's column (`BrightIdeasSoftware.OLVColumn`): a ListView column that shows the row object's
 // property named by AspectName and, through ImageGetter, an image per cell. Only what the program calls.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     #region OLVColumn
 

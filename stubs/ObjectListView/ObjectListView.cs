@@ -1,4 +1,4 @@
-// Stand-in for ObjectListView (the list control the program names under `Welbelix`, and `Paravit` in SaveData.cs),
+// Stand-in for ObjectListView (namespace `BrightIdeasSoftware`),
 // which is not served. A plain WinForms ListView in details view whose rows are model objects: each OLVColumn shows
 // the row object's property named by its AspectName, the check box of a row follows the property named by
 // CheckedAspectName, and a column's ImageGetter chooses the image shown in its cell. Only what the program calls.
@@ -10,7 +10,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     #region Delegates
 
