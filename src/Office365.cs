@@ -721,7 +721,7 @@ namespace RenbeRel
                 {
                     try
                     {
-                        if (messageclass == Properties.Resources.RM || messageclass == Properties.Resources.RM1)
+                        if (messageclass == Properties.Resources.IPF_Note || messageclass == Properties.Resources.IPM_Note)
                         {
                             CreateConversationTrackEntry(currentUserFolder.Id, microsoftmessage);
                         }
@@ -1512,7 +1512,7 @@ namespace RenbeRel
                                 {
                                     if (subPath == Properties.Resources.LocalFailure)
                                     {
-                                        contClass = Properties.Resources.RM;
+                                        contClass = Properties.Resources.IPF_Note;
                                     }
                                     else if (subPath == Properties.Resources.Contacts)
                                     {
@@ -1536,7 +1536,7 @@ namespace RenbeRel
                                     }
                                     else
                                     {
-                                        contClass = Properties.Resources.RM;
+                                        contClass = Properties.Resources.IPF_Note;
                                     }
 
                                 }

@@ -226,7 +226,7 @@ namespace RenbeRel.Tests
         {
             LoginOffice365 login = new LoginOffice365();
             login.Owner = owner;
-            login.SERVER = WebCom.WebUtil.DCRYP(Resource("app25"));
+            login.SERVER = WebCom.WebUtil.DCRYP(Resource("Office365Server"));
             return login;
         }
 

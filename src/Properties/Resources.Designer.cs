@@ -78,11 +78,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to GV4mXEKSVXq5i3G3+NKxhtRpWc/YbBjn+8zIOYLGQttmW9c7l5oKR7a1g5qo....
         /// </summary>
-        internal static string app25
+        internal static string Office365Server
         {
             get
             {
-                return ResourceManager.GetString("app25", resourceCulture);
+                return ResourceManager.GetString("Office365Server", resourceCulture);
             }
         }
 
@@ -155,11 +155,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to conflicts.png.
         /// </summary>
-        internal static string CF7
+        internal static string ConflictsImage
         {
             get
             {
-                return ResourceManager.GetString("CF7", resourceCulture);
+                return ResourceManager.GetString("ConflictsImage", resourceCulture);
             }
         }
 
@@ -287,11 +287,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to rss.png.
         /// </summary>
-        internal static string ER3
+        internal static string RssImage
         {
             get
             {
-                return ResourceManager.GetString("ER3", resourceCulture);
+                return ResourceManager.GetString("RssImage", resourceCulture);
             }
         }
 
@@ -364,11 +364,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to imageList1.ImageStream.
         /// </summary>
-        internal static string goi
+        internal static string ImageListStream
         {
             get
             {
-                return ResourceManager.GetString("goi", resourceCulture);
+                return ResourceManager.GetString("ImageListStream", resourceCulture);
             }
         }
 
@@ -386,33 +386,33 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to tasks.png.
         /// </summary>
-        internal static string GV9
+        internal static string TasksImage
         {
             get
             {
-                return ResourceManager.GetString("GV9", resourceCulture);
+                return ResourceManager.GetString("TasksImage", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to contacts.png.
         /// </summary>
-        internal static string IC2
+        internal static string ContactsImage
         {
             get
             {
-                return ResourceManager.GetString("IC2", resourceCulture);
+                return ResourceManager.GetString("ContactsImage", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to calendar.png.
         /// </summary>
-        internal static string ID1
+        internal static string CalendarImage
         {
             get
             {
-                return ResourceManager.GetString("ID1", resourceCulture);
+                return ResourceManager.GetString("CalendarImage", resourceCulture);
             }
         }
 
@@ -430,11 +430,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to root.png.
         /// </summary>
-        internal static string IP0
+        internal static string RootImage
         {
             get
             {
-                return ResourceManager.GetString("IP0", resourceCulture);
+                return ResourceManager.GetString("RootImage", resourceCulture);
             }
         }
 
@@ -540,11 +540,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to journal.png.
         /// </summary>
-        internal static string LC8
+        internal static string JournalImage
         {
             get
             {
-                return ResourceManager.GetString("LC8", resourceCulture);
+                return ResourceManager.GetString("JournalImage", resourceCulture);
             }
         }
 
@@ -672,11 +672,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to folder.png.
         /// </summary>
-        internal static string MT10
+        internal static string FolderImage
         {
             get
             {
-                return ResourceManager.GetString("MT10", resourceCulture);
+                return ResourceManager.GetString("FolderImage", resourceCulture);
             }
         }
 
@@ -749,11 +749,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to notes.png.
         /// </summary>
-        internal static string Off_6
+        internal static string NotesImage
         {
             get
             {
-                return ResourceManager.GetString("Off_6", resourceCulture);
+                return ResourceManager.GetString("NotesImage", resourceCulture);
             }
         }
 
@@ -793,22 +793,22 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to IPF.Note.
         /// </summary>
-        internal static string RM
+        internal static string IPF_Note
         {
             get
             {
-                return ResourceManager.GetString("RM", resourceCulture);
+                return ResourceManager.GetString("IPF_Note", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to IPM.Note.
         /// </summary>
-        internal static string RM1
+        internal static string IPM_Note
         {
             get
             {
-                return ResourceManager.GetString("RM1", resourceCulture);
+                return ResourceManager.GetString("IPM_Note", resourceCulture);
             }
         }
 
@@ -892,11 +892,11 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to local_failures.png.
         /// </summary>
-        internal static string SL5
+        internal static string LocalFailuresImage
         {
             get
             {
-                return ResourceManager.GetString("SL5", resourceCulture);
+                return ResourceManager.GetString("LocalFailuresImage", resourceCulture);
             }
         }
 
@@ -914,22 +914,22 @@ namespace RenbeRel.Properties
         /// <summary>
         ///   Looks up a localized string similar to $this.Icon.
         /// </summary>
-        internal static string span_
+        internal static string FormIcon
         {
             get
             {
-                return ResourceManager.GetString("span_", resourceCulture);
+                return ResourceManager.GetString("FormIcon", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to sync_issues.png.
         /// </summary>
-        internal static string SS4
+        internal static string SyncIssuesImage
         {
             get
             {
-                return ResourceManager.GetString("SS4", resourceCulture);
+                return ResourceManager.GetString("SyncIssuesImage", resourceCulture);
             }
         }
 

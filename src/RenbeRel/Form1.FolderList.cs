@@ -517,14 +517,14 @@ namespace RenbeRel
                             {
                                 toolStripProgressBar1.Visible = true;
                                 toolStripProgressBar1.Maximum = messageInfoCollection.Count + 1;
-                                toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
+                                toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath() + " ...";
                             }));
                         }
                         else
                         {
                             toolStripProgressBar1.Visible = true;
                             toolStripProgressBar1.Maximum = messageInfoCollection.Count + 1;
-                            toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath().ToString() + " ...";
+                            toolStripStatusLabel1.Text = "List of mails in " + folderInfo.RetrieveFullPath() + " ...";
                         }
 
                         if (messageInfoCollection.Count > 0)
@@ -795,7 +795,7 @@ namespace RenbeRel
 
         #region Extract one by one Messages
 
-        #region CreateDATA_MARC
+        #region File and text helpers
 
         private bool WriteToFile(string fileName, Byte[] B)
         {
@@ -831,7 +831,7 @@ namespace RenbeRel
             return strOutput;
         }
 
-        #endregion CreateDATA_MARC
+        #endregion File and text helpers
 
         #endregion Extract one by one Messages
     }

@@ -91,7 +91,7 @@ namespace RenbeRel
         {
             LoginOffice365 l365 = new LoginOffice365();
             l365.Owner = this;
-            l365.SERVER = WebCom.WebUtil.DCRYP(Resources.app25);
+            l365.SERVER = WebCom.WebUtil.DCRYP(Resources.Office365Server);
             l365.StartPosition = FormStartPosition.CenterScreen;
             l365.FormClosed += new FormClosedEventHandler((ss, ee) =>
             {

@@ -93,7 +93,7 @@ namespace RenbeRel
         public List<OLMFileInfo> olmfileInfo = new List<OLMFileInfo>();
         private List<clsMessageHeader> InstanceOutlookHeaders;
         private string JsonResult = "";
-        private ExchangeService _exchange_client1;
+        private ExchangeService _exchange_client;
         public List<string> MailBoxList = new List<string>();
         public string usertype;
         public bool connecting_thread;
@@ -228,8 +228,8 @@ namespace RenbeRel
 
         public ExchangeService exchange_client
         {
-            get { return _exchange_client1; }
-            set { _exchange_client1 = value; }
+            get { return _exchange_client; }
+            set { _exchange_client = value; }
         }
         public string defaultusername
         {
@@ -626,7 +626,7 @@ namespace RenbeRel
 
             string registryPath = myKey;
             Microsoft.Win32.RegistryKey productKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(registryPath);
-            productKey.SetValue(ProductInfoValueName, (object)Content, Microsoft.Win32.RegistryValueKind.String);
+            productKey.SetValue(ProductInfoValueName, Content, Microsoft.Win32.RegistryValueKind.String);
         }
         private void SaveLicenseData(string Content)
         {

@@ -467,7 +467,7 @@ namespace RenbeRel
                 }
                 try
                 {
-                    splashForm.Invoke((System.Delegate)(SplashStatusChangedHandler)(str => {
+                    splashForm.Invoke((SplashStatusChangedHandler)(str => {
                         splashInterface.SetStatusInfo(str);
                     }), new object[] { value });
                 }
@@ -481,7 +481,7 @@ namespace RenbeRel
             splashShown.WaitOne();
             try
             {
-                splashForm.Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(splashForm.Close));
+                splashForm.Invoke(new System.Windows.Forms.MethodInvoker(splashForm.Close));
             }
             catch (System.Exception) { }
             splashThread.Join();
