@@ -6,12 +6,12 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MsgReader.Outlook;
 
-namespace vEaUh4NlUIehH2DiuE
+namespace RenbeRel
 {
-    // The project's own converter that SaveData keeps as zipLib: turns the .msg of an item that SaveData has just
-    // written into a Word document of the item's headers and body: an RTF document, under the .doc or .rtf name the
-    // export type gives (Word and LibreOffice open both).
-    public class OJ8Ss1YAeg8YNtdMZw
+    // The project's own converter that SaveData keeps as documentConverter: turns the .msg of an item that SaveData
+    // has just written into a Word document of the item's headers and body: an RTF document, under the .doc or .rtf
+    // name the export type gives (Word and LibreOffice open both).
+    public class DocumentConverter
     {
         #region Fields
 
@@ -22,13 +22,13 @@ namespace vEaUh4NlUIehH2DiuE
 
         #region Members called by SaveData
 
-        public void dcs6MO8hvV()
+        public void Initialize()
         {
             this.fontName = "Calibri";
             this.fontSize = 11;
         }
 
-        public void R8y6R3iy2B(string msgFile, string exportType, string targetFile)
+        public void ConvertMessage(string msgFile, string exportType, string targetFile)
         {
             List<KeyValuePair<string, string>> headers = new List<KeyValuePair<string, string>>();
             string body = "";

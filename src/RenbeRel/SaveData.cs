@@ -23,7 +23,7 @@ namespace RenbeRel
 		private string DestinationFolderPath;
 		private Thread workerThread;
 		private ThreadStart workerObject;
-		private PersonalStorage pstSourcePath;
+		private PersonalStorage sourcePst;
 		private PersonalStorage curPstFile;
 		private FolderInfo rootFolderInfo;
 		private string selectedFolderPath;
@@ -40,7 +40,7 @@ namespace RenbeRel
 		private Point oldStartPosition;
 		private List<TreeNode> tempTreeView;
 		private List<ExportDataOption> llstCategories;
-		private vEaUh4NlUIehH2DiuE.OJ8Ss1YAeg8YNtdMZw zipLib;
+		private DocumentConverter documentConverter;
 
 		private IContainer components;
 		private TextBox DestinationFolderTxtBox1;
@@ -125,7 +125,7 @@ namespace RenbeRel
 
 		private static string LoadString(int id)
 		{
-			return mk55fIMgLKm3tbnyhK.VyjrqV9N9jJkojDf3w.x3nQMVD6sw(id);
+			return SaveDataStrings.GetString(id);
 		}
 
 		private void SaveData_MouseDown(object o, MouseEventArgs e)
@@ -440,7 +440,7 @@ namespace RenbeRel
 						this.FolderList = sourceFileList.FolderList;
 						if (this.FolderList != null)
 						{
-							using (PersonalStorage personalStorage = this.pstSourcePath = PersonalStorage.FromFile(this.SourceFilePath))
+							using (PersonalStorage personalStorage = this.sourcePst = PersonalStorage.FromFile(this.SourceFilePath))
 							{
 								if (this.ExportType == SaveData.LoadString(24382))
 								{
@@ -453,7 +453,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											FolderInfo folderx = this.pstSourcePath.GetFolderById(chkfolder.folderInfo.EntryId);
+											FolderInfo folderx = this.sourcePst.GetFolderById(chkfolder.folderInfo.EntryId);
 											if (folderx == null)
 											{
 												continue;
@@ -523,7 +523,7 @@ namespace RenbeRel
 													}
 													try
 													{
-														MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 														bool flag = false;
 														if (this.chkDates.Checked)
 														{
@@ -590,7 +590,7 @@ namespace RenbeRel
 													}
 													try
 													{
-														FolderInfo folderx = this.pstSourcePath.GetFolderById(chkfolder.folderInfo.EntryId);
+														FolderInfo folderx = this.sourcePst.GetFolderById(chkfolder.folderInfo.EntryId);
 														if (folderx == null)
 														{
 															continue;
@@ -640,7 +640,7 @@ namespace RenbeRel
 																}
 																try
 																{
-																	MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+																	MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 																	if (mapiMessage != null)
 																	{
 																		bool flag2 = false;
@@ -727,7 +727,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											FolderInfo folderx = this.pstSourcePath.GetFolderById(chkfolder.folderInfo.EntryId);
+											FolderInfo folderx = this.sourcePst.GetFolderById(chkfolder.folderInfo.EntryId);
 											if (folderx == null)
 											{
 												continue;
@@ -790,7 +790,7 @@ namespace RenbeRel
 															}
 															try
 															{
-																MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+																MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 																if (mapiMessage != null)
 																{
 																	bool flag3 = false;
@@ -877,8 +877,8 @@ namespace RenbeRel
 									pdfcreator.tempPath = this.tempPath;
 									try
 									{
-										this.zipLib = new vEaUh4NlUIehH2DiuE.OJ8Ss1YAeg8YNtdMZw();
-										this.zipLib.dcs6MO8hvV();
+										this.documentConverter = new DocumentConverter();
+										this.documentConverter.Initialize();
 									}
 									catch
 									{
@@ -896,7 +896,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											FolderInfo folderx = this.pstSourcePath.GetFolderById(chkfolder.folderInfo.EntryId);
+											FolderInfo folderx = this.sourcePst.GetFolderById(chkfolder.folderInfo.EntryId);
 											if (folderx == null)
 											{
 												continue;
@@ -952,7 +952,7 @@ namespace RenbeRel
 														{
 															break;
 														}
-														MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 														if (mapiMessage != null)
 														{
 															bool flag4 = false;
@@ -1055,7 +1055,7 @@ namespace RenbeRel
 																	{
 																		try
 																		{
-																			if (this.zipLib != null)
+																			if (this.documentConverter != null)
 																			{
 																				try
 																				{
@@ -1064,7 +1064,7 @@ namespace RenbeRel
 																					mapiMessage.Save(text4);
 																					if (File.Exists(text4))
 																					{
-																						this.zipLib.R8y6R3iy2B(text4, this.ExportType, toDoc);
+																						this.documentConverter.ConvertMessage(text4, this.ExportType, toDoc);
 																					}
 																				}
 																				catch
@@ -1080,7 +1080,7 @@ namespace RenbeRel
 																	{
 																		try
 																		{
-																			if (this.zipLib != null)
+																			if (this.documentConverter != null)
 																			{
 																				try
 																				{
@@ -1089,7 +1089,7 @@ namespace RenbeRel
 																					mapiMessage.Save(text5);
 																					if (File.Exists(text5))
 																					{
-																						this.zipLib.R8y6R3iy2B(text5, this.ExportType, toDoc);
+																						this.documentConverter.ConvertMessage(text5, this.ExportType, toDoc);
 																					}
 																				}
 																				catch
@@ -1238,7 +1238,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											FolderInfo folderx = this.pstSourcePath.GetFolderById(chkfolder.folderInfo.EntryId);
+											FolderInfo folderx = this.sourcePst.GetFolderById(chkfolder.folderInfo.EntryId);
 											if (folderx == null)
 											{
 												continue;
@@ -1292,7 +1292,7 @@ namespace RenbeRel
 													}
 													try
 													{
-														MapiMessage mapiMessage = this.pstSourcePath.ExtractMessage(messageInfo);
+														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 														bool flag5 = false;
 														if (this.chkDates.Checked)
 														{
@@ -1882,74 +1882,74 @@ namespace RenbeRel
 			}
 		}
 
-		private int ReadProductValues(string ProductName, string InstallProperties)
+		private int GetFolderImageIndex(string folderName, string containerClass)
 		{
 			int result = 0;
-			if (ProductName == this.ProductName)
+			if (folderName == this.ProductName)
 			{
 				result = 0;
 			}
-			else if (ProductName == SaveData.LoadString(9688) || ProductName == SaveData.LoadString(9702))
+			else if (folderName == SaveData.LoadString(9688) || folderName == SaveData.LoadString(9702))
 			{
 				result = 3;
 			}
-			else if (ProductName == SaveData.LoadString(9732) || ProductName == SaveData.LoadString(9744))
+			else if (folderName == SaveData.LoadString(9732) || folderName == SaveData.LoadString(9744))
 			{
 				result = 10;
 			}
-			else if (ProductName == SaveData.LoadString(9768))
+			else if (folderName == SaveData.LoadString(9768))
 			{
 				result = 9;
 			}
-			else if (ProductName == SaveData.LoadString(9812))
+			else if (folderName == SaveData.LoadString(9812))
 			{
 				result = 7;
 			}
-			else if (ProductName == SaveData.LoadString(9664))
+			else if (folderName == SaveData.LoadString(9664))
 			{
 				result = 5;
 			}
-			else if (ProductName == SaveData.LoadString(9832))
+			else if (folderName == SaveData.LoadString(9832))
 			{
 				result = 10;
 			}
-			else if (ProductName == SaveData.LoadString(9854))
+			else if (folderName == SaveData.LoadString(9854))
 			{
 				result = 4;
 			}
-			else if (ProductName == SaveData.LoadString(9870) || InstallProperties.Contains(SaveData.LoadString(9890)) || InstallProperties.Contains(SaveData.LoadString(9916)))
+			else if (folderName == SaveData.LoadString(9870) || containerClass.Contains(SaveData.LoadString(9890)) || containerClass.Contains(SaveData.LoadString(9916)))
 			{
 				result = 2;
 			}
-			else if (ProductName == SaveData.LoadString(9942) || InstallProperties.Contains(SaveData.LoadString(9962)) || InstallProperties.Contains(SaveData.LoadString(9996)))
+			else if (folderName == SaveData.LoadString(9942) || containerClass.Contains(SaveData.LoadString(9962)) || containerClass.Contains(SaveData.LoadString(9996)))
 			{
 				result = 1;
 			}
-			else if (ProductName == SaveData.LoadString(5322) || InstallProperties.Contains(SaveData.LoadString(10030)) || InstallProperties.Contains(SaveData.LoadString(10062)))
+			else if (folderName == SaveData.LoadString(5322) || containerClass.Contains(SaveData.LoadString(10030)) || containerClass.Contains(SaveData.LoadString(10062)))
 			{
 				result = 8;
 			}
-			else if (ProductName == SaveData.LoadString(10094) || InstallProperties.Contains(SaveData.LoadString(10112)) || InstallProperties.Contains(SaveData.LoadString(10138)))
+			else if (folderName == SaveData.LoadString(10094) || containerClass.Contains(SaveData.LoadString(10112)) || containerClass.Contains(SaveData.LoadString(10138)))
 			{
 				result = 6;
 			}
-			else if (ProductName == SaveData.LoadString(9678))
+			else if (folderName == SaveData.LoadString(9678))
 			{
 				result = 10;
 			}
-			else if (ProductName == SaveData.LoadString(10164) || ProductName == SaveData.LoadString(10182) || ProductName == SaveData.LoadString(10198) || InstallProperties.Contains(SaveData.LoadString(10210)) || InstallProperties.Contains(SaveData.LoadString(10230)))
+			else if (folderName == SaveData.LoadString(10164) || folderName == SaveData.LoadString(10182) || folderName == SaveData.LoadString(10198) || containerClass.Contains(SaveData.LoadString(10210)) || containerClass.Contains(SaveData.LoadString(10230)))
 			{
 				result = 9;
 			}
-			else if (ProductName == SaveData.LoadString(10250))
+			else if (folderName == SaveData.LoadString(10250))
 			{
 				result = 10;
 			}
-			else if (ProductName == SaveData.LoadString(10270))
+			else if (folderName == SaveData.LoadString(10270))
 			{
 				result = 10;
 			}
-			else if (ProductName == SaveData.LoadString(10294))
+			else if (folderName == SaveData.LoadString(10294))
 			{
 				result = 10;
 			}
@@ -1960,7 +1960,7 @@ namespace RenbeRel
 			return result;
 		}
 
-		private void RegRead(string dataFolder)
+		private void LoadFolderTree(string dataFolder)
 		{
 			using (List<sourceFileList>.Enumerator enumerator = this.sourceFileListData.GetEnumerator())
 			{
@@ -1995,7 +1995,7 @@ namespace RenbeRel
 											if (!(text3 == ""))
 											{
 												text = text + text3 + c.ToString();
-												imageIndex = this.ReadProductValues(text3, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text3, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array3 = treeNode.Nodes.Find(text, true);
 												if (array3.Length == 0)
 												{
@@ -2041,7 +2041,7 @@ namespace RenbeRel
 											if (!(text6 == ""))
 											{
 												text4 = text4 + text6 + c.ToString();
-												imageIndex = this.ReadProductValues(text6, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text6, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array5 = treeNode.Nodes.Find(text4, true);
 												if (array5.Length == 0)
 												{
@@ -2085,7 +2085,7 @@ namespace RenbeRel
 											if (!(text9 == ""))
 											{
 												text7 = text7 + text9 + c.ToString();
-												imageIndex = this.ReadProductValues(text9, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text9, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array7 = treeNode.Nodes.Find(text7, true);
 												if (array7.Length == 0)
 												{
@@ -2129,7 +2129,7 @@ namespace RenbeRel
 											if (!(text12 == ""))
 											{
 												text10 = text10 + text12 + c.ToString();
-												imageIndex = this.ReadProductValues(text12, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text12, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array9 = treeNode.Nodes.Find(text10, true);
 												if (array9.Length == 0)
 												{
@@ -2173,7 +2173,7 @@ namespace RenbeRel
 											if (!(text15 == ""))
 											{
 												text13 = text13 + text15 + c.ToString();
-												imageIndex = this.ReadProductValues(text15, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text15, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array11 = treeNode.Nodes.Find(text13, true);
 												if (array11.Length == 0)
 												{
@@ -2217,7 +2217,7 @@ namespace RenbeRel
 											if (!(text18 == ""))
 											{
 												text16 = text16 + text18 + c.ToString();
-												imageIndex = this.ReadProductValues(text18, clsFolderList.folderInfo.ContainerClass);
+												imageIndex = this.GetFolderImageIndex(text18, clsFolderList.folderInfo.ContainerClass);
 												TreeNode[] array13 = treeNode.Nodes.Find(text16, true);
 												if (array13.Length == 0)
 												{
@@ -2294,7 +2294,7 @@ namespace RenbeRel
 			{
 				this.optionListView.AddObjects(this.llstCategories);
 				this.optionListView.SelectedIndex = 0;
-				this.RegRead(SaveData.LoadString(9678));
+				this.LoadFolderTree(SaveData.LoadString(9678));
 				if (this.FolderTree.Nodes != null && this.FolderTree.Nodes.Count > 0)
 				{
 					this.FolderTree.ExpandAll();

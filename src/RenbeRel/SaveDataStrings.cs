@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace mk55fIMgLKm3tbnyhK
+namespace RenbeRel
 {
     // The project's own string table that SaveData reads through LoadString(id). An id is the place of its string in
     // the table (byte offset of a 4-byte length + UTF-16 text); each value below was worked out from its use in
     // SaveData.cs, the room its id leaves and the twin code in Form1, Office365 and GMailMigration.
-    internal static class VyjrqV9N9jJkojDf3w
+    internal static class SaveDataStrings
     {
         #region Fields
 
@@ -326,9 +326,9 @@ namespace mk55fIMgLKm3tbnyhK
 
         #region Members called by SaveData
 
-        public static string x3nQMVD6sw(int id)
+        public static string GetString(int id)
         {
-            return VyjrqV9N9jJkojDf3w.strings[id];
+            return SaveDataStrings.strings[id];
         }
 
         #endregion
