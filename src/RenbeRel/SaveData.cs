@@ -162,21 +162,21 @@ namespace RenbeRel
 						registryKey = Registry.CurrentUser.OpenSubKey(SaveData.LoadString(29830), false);
 						if (registryKey != null)
 						{
-							double num = 0.0;
-							double num2 = 0.0;
+							double highestVersion = 0.0;
+							double version = 0.0;
 							string[] subKeyNames = registryKey.GetSubKeyNames();
 							for (int i = 0; i < subKeyNames.Length; i++)
 							{
-								double.TryParse(subKeyNames[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num2);
-								if (num2 > num)
+								double.TryParse(subKeyNames[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out version);
+								if (version > highestVersion)
 								{
-									num = num2;
+									highestVersion = version;
 								}
 							}
 							registryKey.Close();
-							if (num != 0.0)
+							if (highestVersion != 0.0)
 							{
-								typeFromProgID = Type.GetTypeFromProgID(SaveData.LoadString(29884) + num.ToString().Replace(SaveData.LoadString(2108), SaveData.LoadString(11402)), false);
+								typeFromProgID = Type.GetTypeFromProgID(SaveData.LoadString(29884) + highestVersion.ToString().Replace(SaveData.LoadString(2108), SaveData.LoadString(11402)), false);
 							}
 						}
 					}
@@ -261,10 +261,10 @@ namespace RenbeRel
 			{
 				return false;
 			}
-			foreach (TreeNode treeNode2 in treeNode.Nodes)
+			foreach (TreeNode childNode in treeNode.Nodes)
 			{
-				treeNode2.Checked = isChecked;
-				if (this.UpdateCheckedStatus(treeNode2, isChecked))
+				childNode.Checked = isChecked;
+				if (this.UpdateCheckedStatus(childNode, isChecked))
 				{
 					return true;
 				}
@@ -352,11 +352,11 @@ namespace RenbeRel
 				{
 					try
 					{
-						foreach (string text in Directory.GetDirectories(folderPath))
+						foreach (string subFolder in Directory.GetDirectories(folderPath))
 						{
 							try
 							{
-								SaveData.EraseDirectory(text, recursive);
+								SaveData.EraseDirectory(subFolder, recursive);
 							}
 							catch
 							{
@@ -384,7 +384,7 @@ namespace RenbeRel
 
 		private string CombinePath(string basePath, string pathToAdd)
 		{
-			string text = basePath;
+			string combinedPath = basePath;
 			char[] separator = new char[]
 			{
 				'\\',
@@ -395,10 +395,10 @@ namespace RenbeRel
 				while (enumerator.MoveNext())
 				{
 					string path = enumerator.Current;
-					text = Path.Combine(text, path);
+					combinedPath = Path.Combine(combinedPath, path);
 				}
 			}
-			return text;
+			return combinedPath;
 		}
 
 		public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
@@ -407,7 +407,7 @@ namespace RenbeRel
 			{
 				try
 				{
-					int num = 1;
+					int maxSizeGB = 1;
 					if (this.btn_ExportNow.InvokeRequired)
 					{
 						this.btn_ExportNow.Invoke(new MethodInvoker(delegate()
@@ -417,7 +417,7 @@ namespace RenbeRel
 							this.DataExpGrpbx.Enabled = false;
 							this.pstDestOptionsGrpbx.Enabled = false;
 							this.optionListView.Enabled = false;
-							num = Convert.ToInt32(this.maxSize.Text);
+							maxSizeGB = Convert.ToInt32(this.maxSize.Text);
 							this.loadingPNL.Visible = true;
 							this.loadingCircle1.Active = true;
 						}));
@@ -429,7 +429,7 @@ namespace RenbeRel
 						this.pstDestOptionsGrpbx.Enabled = false;
 						this.FolderTree.Enabled = false;
 						this.optionListView.Enabled = false;
-						num = Convert.ToInt32(this.maxSize.Text);
+						maxSizeGB = Convert.ToInt32(this.maxSize.Text);
 						this.loadingPNL.Visible = true;
 						this.loadingCircle1.Active = true;
 					}
@@ -458,9 +458,9 @@ namespace RenbeRel
 											{
 												continue;
 											}
-											string chkthisfolderpath = folderx.RetrieveFullPath().ToString();
+											string chkthisfolderpath = folderx.RetrieveFullPath();
 											this.AddFolder(chkthisfolderpath, folderx.ContainerClass);
-											this.rootFolderInfo = this.SearchFolders(chkthisfolderpath.ToString());
+											this.rootFolderInfo = this.SearchFolders(chkthisfolderpath);
 											if (folderx.ContentCount <= 0)
 											{
 												continue;
@@ -504,15 +504,15 @@ namespace RenbeRel
 													if (this.checkSplit.Checked)
 													{
 														chkpstcount++;
-														if (num != 0 && chkpstcount > 50)
+														if (maxSizeGB != 0 && chkpstcount > 50)
 														{
-															this.glfilesize = (long)num * 1024L * 1024L * 1024L;
+															this.glfilesize = maxSizeGB * 1024L * 1024L * 1024L;
 															if (this.glfilesize > 0 && new FileInfo(this.DestinationFilePath).Length >= this.glfilesize)
 															{
 																this.ReleaseStore();
 																this.CreatePST(this.getPSTPath(this.selectedFolderPath), this.DestinationStoreName);
 																this.AddFolder(chkthisfolderpath, folderx.ContainerClass);
-																this.rootFolderInfo = this.SearchFolders(chkthisfolderpath.ToString());
+																this.rootFolderInfo = this.SearchFolders(chkthisfolderpath);
 															}
 															chkpstcount = 0;
 														}
@@ -524,19 +524,19 @@ namespace RenbeRel
 													try
 													{
 														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
-														bool flag = false;
+														bool skipMessage = false;
 														if (this.chkDates.Checked)
 														{
 															if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 															{
-																flag = false;
+																skipMessage = false;
 															}
 															else
 															{
-																flag = true;
+																skipMessage = true;
 															}
 														}
-														if (!flag)
+														if (!skipMessage)
 														{
 															this.rootFolderInfo.AddMessage(mapiMessage);
 														}
@@ -548,13 +548,13 @@ namespace RenbeRel
 																this.progressBar1.Value = cnt;
 																if (mapiMessage.Subject != null)
 																{
-																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11384) + contentCount.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11384) + contentCount.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																}
 															}));
 														}
 														else if (mapiMessage.Subject != null)
 														{
-															this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11384) + contentCount.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+															this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11384) + contentCount.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 														}
 													}
 													catch
@@ -595,7 +595,7 @@ namespace RenbeRel
 														{
 															continue;
 														}
-														string chkthisfolderpath = folderx.RetrieveFullPath().ToString();
+														string chkthisfolderpath = folderx.RetrieveFullPath();
 														if (!exportNSFLib.set_notes_folder(chkthisfolderpath))
 														{
 															continue;
@@ -643,19 +643,19 @@ namespace RenbeRel
 																	MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 																	if (mapiMessage != null)
 																	{
-																		bool flag2 = false;
+																		bool skipMessage = false;
 																		if (this.chkDates.Checked)
 																		{
 																			if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 																			{
-																				flag2 = false;
+																				skipMessage = false;
 																			}
 																			else
 																			{
-																				flag2 = true;
+																				skipMessage = true;
 																			}
 																		}
-																		if (!flag2)
+																		if (!skipMessage)
 																		{
 																			if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
 																			{
@@ -686,13 +686,13 @@ namespace RenbeRel
 																				this.progressBar1.Value = cnt;
 																				if (mapiMessage.Subject != null)
 																				{
-																					this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																					this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																				}
 																			}));
 																		}
 																		else if (mapiMessage.Subject != null)
 																		{
-																			this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																			this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																		}
 																	}
 																}
@@ -732,7 +732,7 @@ namespace RenbeRel
 											{
 												continue;
 											}
-											string chkthisfolderpath = folderx.RetrieveFullPath().ToString();
+											string chkthisfolderpath = folderx.RetrieveFullPath();
 											if (folderx.ContentCount <= 0)
 											{
 												continue;
@@ -793,19 +793,19 @@ namespace RenbeRel
 																MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 																if (mapiMessage != null)
 																{
-																	bool flag3 = false;
+																	bool skipMessage = false;
 																	if (this.chkDates.Checked)
 																	{
 																		if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 																		{
-																			flag3 = false;
+																			skipMessage = false;
 																		}
 																		else
 																		{
-																			flag3 = true;
+																			skipMessage = true;
 																		}
 																	}
-																	if (!flag3)
+																	if (!skipMessage)
 																	{
 																		if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
 																		{
@@ -844,13 +844,13 @@ namespace RenbeRel
 																			this.progressBar1.Value = cnt;
 																			if (mapiMessage.Subject != null)
 																			{
-																				this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																				this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																			}
 																		}));
 																	}
 																	else if (mapiMessage.Subject != null)
 																	{
-																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																	}
 																}
 															}
@@ -883,10 +883,10 @@ namespace RenbeRel
 									catch
 									{
 									}
-									string text = "";
+									string archiveFolder = "";
 									if (this.ExportType == SaveData.LoadString(30308))
 									{
-										text = this.CombinePath(this.tempPath, SaveData.LoadString(30332));
+										archiveFolder = this.CombinePath(this.tempPath, SaveData.LoadString(30332));
 									}
 									foreach (clsFolderList chkfolder in this.FolderList)
 									{
@@ -901,17 +901,17 @@ namespace RenbeRel
 											{
 												continue;
 											}
-											string chkthisfolderpath = folderx.RetrieveFullPath().ToString();
-											string text2 = "";
+											string chkthisfolderpath = folderx.RetrieveFullPath();
+											string itemFolder = "";
 											if (this.ExportType == SaveData.LoadString(30308))
 											{
-												text2 = this.CombinePath(text, this.CleanFolderPath(chkthisfolderpath));
+												itemFolder = this.CombinePath(archiveFolder, this.CleanFolderPath(chkthisfolderpath));
 											}
 											else
 											{
-												text2 = this.CombinePath(this.DestinationFolderPath, this.CleanFolderPath(chkthisfolderpath));
+												itemFolder = this.CombinePath(this.DestinationFolderPath, this.CleanFolderPath(chkthisfolderpath));
 											}
-											Directory.CreateDirectory(text2);
+											Directory.CreateDirectory(itemFolder);
 											try
 											{
 												if (this.progressLbl.InvokeRequired)
@@ -955,21 +955,21 @@ namespace RenbeRel
 														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
 														if (mapiMessage != null)
 														{
-															bool flag4 = false;
+															bool skipMessage = false;
 															if (this.chkDates.Checked)
 															{
 																if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 																{
-																	flag4 = false;
+																	skipMessage = false;
 																}
 																else
 																{
-																	flag4 = true;
+																	skipMessage = true;
 																}
 															}
-															if (!flag4)
+															if (!skipMessage)
 															{
-																string text3 = "";
+																string itemFile = "";
 																try
 																{
 																	if (mapiMessage.MessageClass.ToLower().Contains(SaveData.LoadString(10316)))
@@ -979,13 +979,13 @@ namespace RenbeRel
 																		{
 																			if (this.ExportType == SaveData.LoadString(30246))
 																			{
-																				text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30356));
-																				mapiContact.Save(text3, ContactSaveFormat.Msg);
+																				itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30356));
+																				mapiContact.Save(itemFile, ContactSaveFormat.Msg);
 																			}
 																			else if (this.ExportType == SaveData.LoadString(30256) || this.ExportType == SaveData.LoadString(30308))
 																			{
-																				text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30368));
-																				mapiContact.Save(text3, ContactSaveFormat.VCard);
+																				itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30368));
+																				mapiContact.Save(itemFile, ContactSaveFormat.VCard);
 																			}
 																		}
 																	}
@@ -996,13 +996,13 @@ namespace RenbeRel
 																		{
 																			if (this.ExportType == SaveData.LoadString(30246))
 																			{
-																				text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30356));
-																				mapiCalendar.Save(text3, Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
+																				itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30356));
+																				mapiCalendar.Save(itemFile, Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
 																			}
 																			else if (this.ExportType == SaveData.LoadString(30266) || this.ExportType == SaveData.LoadString(30308))
 																			{
-																				text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30380));
-																				mapiCalendar.Save(text3, Aspose.Email.Calendar.AppointmentSaveFormat.Ics);
+																				itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30380));
+																				mapiCalendar.Save(itemFile, Aspose.Email.Calendar.AppointmentSaveFormat.Ics);
 																			}
 																		}
 																	}
@@ -1011,41 +1011,41 @@ namespace RenbeRel
 																		MapiTask mapiTask = (MapiTask)mapiMessage.ToMapiMessageItem();
 																		if (mapiTask != null)
 																		{
-																			text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30356));
-																			mapiTask.Save(text3, TaskSaveFormat.Msg);
+																			itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30356));
+																			mapiTask.Save(itemFile, TaskSaveFormat.Msg);
 																		}
 																	}
 																	else if (this.ExportType == SaveData.LoadString(30246))
 																	{
-																		text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30356));
-																		mapiMessage.Save(text3);
+																		itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30356));
+																		mapiMessage.Save(itemFile);
 																	}
 																	else if (this.ExportType == SaveData.LoadString(30276) || this.ExportType == SaveData.LoadString(30308))
 																	{
-																		text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(11366));
-																		mapiMessage.Save(text3, Aspose.Email.SaveOptions.DefaultEml);
+																		itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(11366));
+																		mapiMessage.Save(itemFile, Aspose.Email.SaveOptions.DefaultEml);
 																	}
 																	else if (this.ExportType == SaveData.LoadString(30286))
 																	{
-																		text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30392));
-																		mapiMessage.Save(text3, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
+																		itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30392));
+																		mapiMessage.Save(itemFile, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
 																	}
 																	else if (this.ExportType == SaveData.LoadString(7152))
 																	{
-																		text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(26822));
-																		mapiMessage.Save(text3, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
+																		itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(26822));
+																		mapiMessage.Save(itemFile, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
 																	}
 																	else if (this.ExportType == SaveData.LoadString(30318))
 																	{
-																		text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30406));
-																		mapiMessage.Save(text3, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
+																		itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30406));
+																		mapiMessage.Save(itemFile, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
 																	}
 																	else if (this.ExportType == SaveData.LoadString(30298))
 																	{
 																		try
 																		{
-																			text3 = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30422));
-																			pdfcreator.CreatePDFFromHTMLFile(mapiMessage, text3);
+																			itemFile = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30422));
+																			pdfcreator.CreatePDFFromHTMLFile(mapiMessage, itemFile);
 																		}
 																		catch
 																		{
@@ -1059,12 +1059,12 @@ namespace RenbeRel
 																			{
 																				try
 																				{
-																					string text4 = Path.Combine(this.tempPath, cnt.ToString() + SaveData.LoadString(30356));
-																					string toDoc = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30434));
-																					mapiMessage.Save(text4);
-																					if (File.Exists(text4))
+																					string msgFile = Path.Combine(this.tempPath, cnt.ToString() + SaveData.LoadString(30356));
+																					string toDoc = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30434));
+																					mapiMessage.Save(msgFile);
+																					if (File.Exists(msgFile))
 																					{
-																						this.documentConverter.ConvertMessage(text4, this.ExportType, toDoc);
+																						this.documentConverter.ConvertMessage(msgFile, this.ExportType, toDoc);
 																					}
 																				}
 																				catch
@@ -1084,12 +1084,12 @@ namespace RenbeRel
 																			{
 																				try
 																				{
-																					string text5 = Path.Combine(this.tempPath, cnt.ToString() + SaveData.LoadString(30356));
-																					string toDoc = this.CombinePath(text2, cnt.ToString() + SaveData.LoadString(30446));
-																					mapiMessage.Save(text5);
-																					if (File.Exists(text5))
+																					string msgFile = Path.Combine(this.tempPath, cnt.ToString() + SaveData.LoadString(30356));
+																					string toDoc = this.CombinePath(itemFolder, cnt.ToString() + SaveData.LoadString(30446));
+																					mapiMessage.Save(msgFile);
+																					if (File.Exists(msgFile))
 																					{
-																						this.documentConverter.ConvertMessage(text5, this.ExportType, toDoc);
+																						this.documentConverter.ConvertMessage(msgFile, this.ExportType, toDoc);
 																					}
 																				}
 																				catch
@@ -1114,13 +1114,13 @@ namespace RenbeRel
 																	this.progressBar1.Value = cnt;
 																	if (mapiMessage.Subject != null)
 																	{
-																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																		this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																	}
 																}));
 															}
 															else if (mapiMessage.Subject != null)
 															{
-																this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 															}
 														}
 													}
@@ -1134,9 +1134,9 @@ namespace RenbeRel
 											}
 											try
 											{
-												if (this.ExportType != SaveData.LoadString(30308) && Directory.GetFiles(text2, SaveData.LoadString(30458), SearchOption.AllDirectories).Length == 0 && Directory.Exists(text2))
+												if (this.ExportType != SaveData.LoadString(30308) && Directory.GetFiles(itemFolder, SaveData.LoadString(30458), SearchOption.AllDirectories).Length == 0 && Directory.Exists(itemFolder))
 												{
-													Directory.Delete(text2);
+													Directory.Delete(itemFolder);
 												}
 											}
 											catch
@@ -1160,14 +1160,14 @@ namespace RenbeRel
 										{
 											this.lblMessageExport.Text = SaveData.LoadString(30464);
 										}
-										string text6 = text;
-										string text7 = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30558));
-										string text8 = this.CombinePath(Application.StartupPath, SaveData.LoadString(30570));
+										string archiveInput = archiveFolder;
+										string archiveOutput = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30558));
+										string sevenZipPath = this.CombinePath(Application.StartupPath, SaveData.LoadString(30570));
 										try
 										{
 											ProcessStartInfo processStartInfo = new ProcessStartInfo();
-											processStartInfo.FileName = text8;
-											processStartInfo.Arguments = SaveData.LoadString(30588) + text7 + SaveData.LoadString(27462) + text6 + SaveData.LoadString(30610);
+											processStartInfo.FileName = sevenZipPath;
+											processStartInfo.Arguments = SaveData.LoadString(30588) + archiveOutput + SaveData.LoadString(27462) + archiveInput + SaveData.LoadString(30610);
 											processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 											Process.Start(processStartInfo).WaitForExit();
 										}
@@ -1187,16 +1187,16 @@ namespace RenbeRel
 										}
 										try
 										{
-											text6 = text7;
-											if (File.Exists(text6))
+											archiveInput = archiveOutput;
+											if (File.Exists(archiveInput))
 											{
-												text7 = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30722));
-												ProcessStartInfo processStartInfo2 = new ProcessStartInfo();
-												processStartInfo2.FileName = text8;
-												processStartInfo2.Arguments = SaveData.LoadString(30588) + text7 + SaveData.LoadString(27462) + text6 + SaveData.LoadString(30610);
-												processStartInfo2.WindowStyle = ProcessWindowStyle.Hidden;
-												Process.Start(processStartInfo2).WaitForExit();
-												File.Delete(text6);
+												archiveOutput = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30722));
+												ProcessStartInfo processStartInfo = new ProcessStartInfo();
+												processStartInfo.FileName = sevenZipPath;
+												processStartInfo.Arguments = SaveData.LoadString(30588) + archiveOutput + SaveData.LoadString(27462) + archiveInput + SaveData.LoadString(30610);
+												processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+												Process.Start(processStartInfo).WaitForExit();
+												File.Delete(archiveInput);
 											}
 										}
 										catch
@@ -1215,7 +1215,7 @@ namespace RenbeRel
 										}
 										try
 										{
-											SaveData.RecursiveDelete(new DirectoryInfo(text));
+											SaveData.RecursiveDelete(new DirectoryInfo(archiveFolder));
 										}
 										catch
 										{
@@ -1224,11 +1224,11 @@ namespace RenbeRel
 								}
 								else if (this.ExportType == SaveData.LoadString(29776))
 								{
-									string text9 = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30790));
+									string mboxFile = this.CombinePath(this.DestinationFolderPath, this.DestinationStoreName + SaveData.LoadString(30790));
 									Aspose.Email.Storage.Mbox.MboxStorageWriter mboxrdStorageWriter = null;
 									if (this.CreateMange.Checked)
 									{
-										mboxrdStorageWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(text9, false);
+										mboxrdStorageWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(mboxFile, false);
 									}
 									foreach (clsFolderList chkfolder in this.FolderList)
 									{
@@ -1243,14 +1243,14 @@ namespace RenbeRel
 											{
 												continue;
 											}
-											string chkthisfolderpath = folderx.RetrieveFullPath().ToString();
-											string str = this.CombinePath(this.DestinationFolderPath, chkthisfolderpath);
+											string chkthisfolderpath = folderx.RetrieveFullPath();
+											string mboxFolder = this.CombinePath(this.DestinationFolderPath, chkthisfolderpath);
 											if (!this.CreateMange.Checked)
 											{
-												Directory.CreateDirectory(str);
-												string name = new DirectoryInfo(str).Name;
-												text9 = this.CombinePath(str, name + SaveData.LoadString(30838));
-												mboxrdStorageWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(text9, false);
+												Directory.CreateDirectory(mboxFolder);
+												string name = new DirectoryInfo(mboxFolder).Name;
+												mboxFile = this.CombinePath(mboxFolder, name + SaveData.LoadString(30838));
+												mboxrdStorageWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(mboxFile, false);
 											}
 											try
 											{
@@ -1293,24 +1293,24 @@ namespace RenbeRel
 													try
 													{
 														MapiMessage mapiMessage = this.sourcePst.ExtractMessage(messageInfo);
-														bool flag5 = false;
+														bool skipMessage = false;
 														if (this.chkDates.Checked)
 														{
 															if (this.checkDate(mapiMessage.DeliveryTime, this.dateFrom.Value, this.dateTo.Value))
 															{
-																flag5 = false;
+																skipMessage = false;
 															}
 															else
 															{
-																flag5 = true;
+																skipMessage = true;
 															}
 														}
-														if (!flag5)
+														if (!skipMessage)
 														{
-															string text10 = this.tempPath + SaveData.LoadString(11396) + cnt.ToString() + SaveData.LoadString(11366);
-															mapiMessage.Save(text10, Aspose.Email.SaveOptions.DefaultEml);
-															mboxrdStorageWriter.WriteMessage(Aspose.Email.MailMessage.Load(text10));
-															File.Delete(text10);
+															string emlFile = this.tempPath + SaveData.LoadString(11396) + cnt.ToString() + SaveData.LoadString(11366);
+															mapiMessage.Save(emlFile, Aspose.Email.SaveOptions.DefaultEml);
+															mboxrdStorageWriter.WriteMessage(Aspose.Email.MailMessage.Load(emlFile));
+															File.Delete(emlFile);
 														}
 														cnt++;
 														if (this.lblMessageExport.InvokeRequired)
@@ -1320,13 +1320,13 @@ namespace RenbeRel
 																this.progressBar1.Value = cnt;
 																if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
 																{
-																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+																	this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 																}
 															}));
 														}
 														else if (mapiMessage.Subject != null && mapiMessage != null && mapiMessage.Subject != null)
 														{
-															this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject.ToString() + SaveData.LoadString(11592);
+															this.lblMessageExport.Text = SaveData.LoadString(11546) + cnt.ToString() + SaveData.LoadString(11580) + mapiMessage.Subject + SaveData.LoadString(11592);
 														}
 													}
 													catch
@@ -1342,10 +1342,10 @@ namespace RenbeRel
 												mboxrdStorageWriter.Dispose();
 												try
 												{
-													FileInfo fileInfo = new FileInfo(text9);
+													FileInfo fileInfo = new FileInfo(mboxFile);
 													if (fileInfo.Length == 0L)
 													{
-														File.Delete(text9);
+														File.Delete(mboxFile);
 													}
 												}
 												catch
@@ -1433,9 +1433,9 @@ namespace RenbeRel
 			{
 				fileInfo.Delete();
 			}
-			foreach (DirectoryInfo baseDir2 in baseDir.GetDirectories())
+			foreach (DirectoryInfo subDir in baseDir.GetDirectories())
 			{
-				SaveData.RecursiveDelete(baseDir2);
+				SaveData.RecursiveDelete(subDir);
 			}
 			baseDir.Delete(true);
 		}
@@ -1497,28 +1497,28 @@ namespace RenbeRel
 		{
 			try
 			{
-				string[] array = folderlbl.Split(new char[]
+				string[] segments = folderlbl.Split(new char[]
 				{
 					'\\'
 				});
 				FolderInfo folderInfo = this.curPstFile.RootFolder;
-				foreach (string displayName in array)
+				foreach (string displayName in segments)
 				{
 					if (this.curPstFile != null)
 					{
 						try
 						{
 							IEnumerable<FolderInfo> enumerable = folderInfo.EnumerateFolders();
-							bool flag = false;
-							foreach (FolderInfo folderInfo2 in enumerable)
+							bool found = false;
+							foreach (FolderInfo subFolder in enumerable)
 							{
-								if (folderInfo2.DisplayName == displayName)
+								if (subFolder.DisplayName == displayName)
 								{
-									flag = true;
-									folderInfo = folderInfo2;
+									found = true;
+									folderInfo = subFolder;
 								}
 							}
-							if (!flag)
+							if (!found)
 							{
 								folderInfo = folderInfo.AddSubFolder(displayName);
 							}
@@ -1589,7 +1589,7 @@ namespace RenbeRel
 
 		public string AddFolder(string folderPath, string FolderType)
 		{
-			string[] array = folderPath.Split(new char[]
+			string[] segments = folderPath.Split(new char[]
 			{
 				'\\'
 			});
@@ -1614,7 +1614,7 @@ namespace RenbeRel
 				FolderType = SaveData.LoadString(9890);
 			}
 			FolderInfo folderInfo = this.curPstFile.RootFolder;
-			using (IEnumerator<string> enumerator = ((IEnumerable<string>)array).GetEnumerator())
+			using (IEnumerator<string> enumerator = ((IEnumerable<string>)segments).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -1624,16 +1624,16 @@ namespace RenbeRel
 						try
 						{
 							IEnumerable<FolderInfo> enumerable = folderInfo.EnumerateFolders();
-							bool flag = false;
-							foreach (FolderInfo folderInfo2 in enumerable)
+							bool found = false;
+							foreach (FolderInfo subFolder in enumerable)
 							{
-								if (folderInfo2.DisplayName == displayName)
+								if (subFolder.DisplayName == displayName)
 								{
-									flag = true;
-									folderInfo = folderInfo2;
+									found = true;
+									folderInfo = subFolder;
 								}
 							}
-							if (!flag)
+							if (!found)
 							{
 								if (FolderType == "")
 								{
@@ -1806,13 +1806,13 @@ namespace RenbeRel
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.DestinationFolderPath = folderBrowserDialog.SelectedPath;
-				string text = DateTime.Now.ToString();
-				text = text.Replace(SaveData.LoadString(6830), "");
-				text = text.Replace(SaveData.LoadString(2108), "");
-				text = text.Replace(SaveData.LoadString(11396), "");
-				text = text.Replace(SaveData.LoadString(11384), SaveData.LoadString(20680));
-				text = text.Replace(SaveData.LoadString(11402), SaveData.LoadString(20680));
-				this.DestinationFolderPath = this.DestinationFolderPath + SaveData.LoadString(30954) + text + SaveData.LoadString(11396);
+				string timeStamp = DateTime.Now.ToString();
+				timeStamp = timeStamp.Replace(SaveData.LoadString(6830), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(2108), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(11396), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(11384), SaveData.LoadString(20680));
+				timeStamp = timeStamp.Replace(SaveData.LoadString(11402), SaveData.LoadString(20680));
+				this.DestinationFolderPath = this.DestinationFolderPath + SaveData.LoadString(30954) + timeStamp + SaveData.LoadString(11396);
 				Directory.CreateDirectory(this.DestinationFolderPath);
 				this.DestinationFolderTxtBox1.Text = this.DestinationFolderPath;
 			}
@@ -1832,18 +1832,18 @@ namespace RenbeRel
 			{
 				this.PSTstrName = this.DestinationStoreName;
 			}
-			string text = this.DestinationFolderPath + SaveData.LoadString(11396) + this.PSTstrName + SaveData.LoadString(202);
-			if (File.Exists(text))
+			string pstPath = this.DestinationFolderPath + SaveData.LoadString(11396) + this.PSTstrName + SaveData.LoadString(202);
+			if (File.Exists(pstPath))
 			{
-				string text2 = DateTime.Now.ToString();
-				text2 = text2.Replace(SaveData.LoadString(6830), "");
-				text2 = text2.Replace(SaveData.LoadString(11396), "");
-				text2 = text2.Replace(SaveData.LoadString(11384), "");
-				text2 = text2.Replace(SaveData.LoadString(30858), "");
-				text = this.DestinationFolderPath + SaveData.LoadString(11396) + this.PSTstrName + text2 + SaveData.LoadString(202);
+				string timeStamp = DateTime.Now.ToString();
+				timeStamp = timeStamp.Replace(SaveData.LoadString(6830), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(11396), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(11384), "");
+				timeStamp = timeStamp.Replace(SaveData.LoadString(30858), "");
+				pstPath = this.DestinationFolderPath + SaveData.LoadString(11396) + this.PSTstrName + timeStamp + SaveData.LoadString(202);
 			}
-			this.DestinationFilePath = text;
-			return text;
+			this.DestinationFilePath = pstPath;
+			return pstPath;
 		}
 
 		private void checkFrm_Click_1(object sender, EventArgs e)
@@ -1971,52 +1971,52 @@ namespace RenbeRel
 					TreeNode treeNode = this.FolderTree.Nodes.Add(sourceFileList.FilePath, sourceFileList.FilePath, imageIndex, imageIndex);
 					treeNode.Checked = true;
 					this.FolderList = sourceFileList.FolderList;
-					char c = '\\';
+					char separator = '\\';
 					if (this.FolderList != null)
 					{
 						foreach (clsFolderList clsFolderList in this.FolderList)
 						{
 							if (dataFolder == SaveData.LoadString(9678))
 							{
-								string text = "";
-								TreeNode treeNode2 = null;
-								string text2 = clsFolderList.FullPath;
-								if (text2 != null)
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null)
 								{
-									text2 = text2.Replace(treeNode.Text, "");
-									string[] array = text2.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text3 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text3 == ""))
+											if (!(folderName == ""))
 											{
-												text = text + text3 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text3, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array3 = treeNode.Nodes.Find(text, true);
-												if (array3.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode2 == null)
+													if (folderNode == null)
 													{
-														treeNode2 = treeNode.Nodes.Add(text, text3, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode2);
-														treeNode2.Checked = true;
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
+														folderNode.Checked = true;
 													}
 													else
 													{
-														treeNode2 = treeNode2.Nodes.Add(text, text3, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode2);
-														treeNode2.Checked = true;
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
+														folderNode.Checked = true;
 													}
 												}
 												else
 												{
-													treeNode2 = array3[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode2.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
@@ -2024,43 +2024,43 @@ namespace RenbeRel
 							}
 							else if (dataFolder == SaveData.LoadString(10316))
 							{
-								string text4 = "";
-								TreeNode treeNode3 = null;
-								string text5 = clsFolderList.FullPath;
-								if (text5 != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10316)))
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10316)))
 								{
-									text5 = text5.Replace(treeNode.Text, "");
-									string[] array = text5.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text6 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text6 == ""))
+											if (!(folderName == ""))
 											{
-												text4 = text4 + text6 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text6, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array5 = treeNode.Nodes.Find(text4, true);
-												if (array5.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode3 == null)
+													if (folderNode == null)
 													{
-														treeNode3 = treeNode.Nodes.Add(text4, text6, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode3);
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 													else
 													{
-														treeNode3 = treeNode3.Nodes.Add(text4, text6, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode3);
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 												}
 												else
 												{
-													treeNode3 = array5[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode3.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
@@ -2068,43 +2068,43 @@ namespace RenbeRel
 							}
 							else if (dataFolder == SaveData.LoadString(10334))
 							{
-								string text7 = "";
-								TreeNode treeNode4 = null;
-								string text8 = clsFolderList.FullPath;
-								if (text8 != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10354)))
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10354)))
 								{
-									text8 = text8.Replace(treeNode.Text, "");
-									string[] array = text8.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text9 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text9 == ""))
+											if (!(folderName == ""))
 											{
-												text7 = text7 + text9 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text9, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array7 = treeNode.Nodes.Find(text7, true);
-												if (array7.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode4 == null)
+													if (folderNode == null)
 													{
-														treeNode4 = treeNode.Nodes.Add(text7, text9, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode4);
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 													else
 													{
-														treeNode4 = treeNode4.Nodes.Add(text7, text9, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode4);
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 												}
 												else
 												{
-													treeNode4 = array7[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode4.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
@@ -2112,43 +2112,43 @@ namespace RenbeRel
 							}
 							else if (dataFolder == SaveData.LoadString(10380))
 							{
-								string text10 = "";
-								TreeNode treeNode5 = null;
-								string text11 = clsFolderList.FullPath;
-								if (text11 != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10394)))
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10394)))
 								{
-									text11 = text11.Replace(treeNode.Text, "");
-									string[] array = text11.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text12 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text12 == ""))
+											if (!(folderName == ""))
 											{
-												text10 = text10 + text12 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text12, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array9 = treeNode.Nodes.Find(text10, true);
-												if (array9.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode5 == null)
+													if (folderNode == null)
 													{
-														treeNode5 = treeNode.Nodes.Add(text10, text12, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode5);
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 													else
 													{
-														treeNode5 = treeNode5.Nodes.Add(text10, text12, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode5);
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 												}
 												else
 												{
-													treeNode5 = array9[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode5.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
@@ -2156,43 +2156,43 @@ namespace RenbeRel
 							}
 							else if (dataFolder == SaveData.LoadString(10418))
 							{
-								string text13 = "";
-								TreeNode treeNode6 = null;
-								string text14 = clsFolderList.FullPath;
-								if (text14 != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10418)))
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10418)))
 								{
-									text14 = text14.Replace(treeNode.Text, "");
-									string[] array = text14.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text15 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text15 == ""))
+											if (!(folderName == ""))
 											{
-												text13 = text13 + text15 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text15, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array11 = treeNode.Nodes.Find(text13, true);
-												if (array11.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode6 == null)
+													if (folderNode == null)
 													{
-														treeNode6 = treeNode.Nodes.Add(text13, text15, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode6);
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 													else
 													{
-														treeNode6 = treeNode6.Nodes.Add(text13, text15, imageIndex, imageIndex);
-														this.tempTreeView.Add(treeNode6);
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														this.tempTreeView.Add(folderNode);
 													}
 												}
 												else
 												{
-													treeNode6 = array11[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode6.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
@@ -2200,45 +2200,45 @@ namespace RenbeRel
 							}
 							else if (dataFolder == SaveData.LoadString(10430))
 							{
-								string text16 = "";
-								TreeNode treeNode7 = null;
-								string text17 = clsFolderList.FullPath;
-								if (text17 != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10430)))
+								string nodeKey = "";
+								TreeNode folderNode = null;
+								string folderPath = clsFolderList.FullPath;
+								if (folderPath != null && clsFolderList.folderInfo.ContainerClass.ToLower().Contains(SaveData.LoadString(10430)))
 								{
-									text17 = text17.Replace(treeNode.Text, "");
-									string[] array = text17.Split(new char[]
+									folderPath = folderPath.Replace(treeNode.Text, "");
+									string[] segments = folderPath.Split(new char[]
 									{
-										c
+										separator
 									});
-									if (array.Length != 0)
+									if (segments.Length != 0)
 									{
-										foreach (string text18 in array)
+										foreach (string folderName in segments)
 										{
-											if (!(text18 == ""))
+											if (!(folderName == ""))
 											{
-												text16 = text16 + text18 + c.ToString();
-												imageIndex = this.GetFolderImageIndex(text18, clsFolderList.folderInfo.ContainerClass);
-												TreeNode[] array13 = treeNode.Nodes.Find(text16, true);
-												if (array13.Length == 0)
+												nodeKey = nodeKey + folderName + separator.ToString();
+												imageIndex = this.GetFolderImageIndex(folderName, clsFolderList.folderInfo.ContainerClass);
+												TreeNode[] foundNodes = treeNode.Nodes.Find(nodeKey, true);
+												if (foundNodes.Length == 0)
 												{
-													if (treeNode7 == null)
+													if (folderNode == null)
 													{
-														treeNode7 = treeNode.Nodes.Add(text16, text18, imageIndex, imageIndex);
-														treeNode7.Checked = true;
-														this.tempTreeView.Add(treeNode7);
+														folderNode = treeNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														folderNode.Checked = true;
+														this.tempTreeView.Add(folderNode);
 													}
 													else
 													{
-														treeNode7 = treeNode7.Nodes.Add(text16, text18, imageIndex, imageIndex);
-														treeNode7.Checked = true;
-														this.tempTreeView.Add(treeNode7);
+														folderNode = folderNode.Nodes.Add(nodeKey, folderName, imageIndex, imageIndex);
+														folderNode.Checked = true;
+														this.tempTreeView.Add(folderNode);
 													}
 												}
 												else
 												{
-													treeNode7 = array13[0];
+													folderNode = foundNodes[0];
 												}
-												treeNode7.Expand();
+												folderNode.Expand();
 											}
 										}
 									}
