@@ -224,10 +224,10 @@ namespace RenbeRel
             string popPath = GetPathName(destonationPath, dbName + populatedString + @".nsf");
             if (System.IO.File.Exists(popPath))
             {
-                string popPath1 = DateTime.Now.ToString();
-                popPath1 = popPath1.Replace(@":", "");
-                popPath1 = popPath1.Replace(@"/", "");
-                popPath = GetPathName(destonationPath, dbName + popPath1 + populatedString + @".nsf");
+                string timeStamp = DateTime.Now.ToString();
+                timeStamp = timeStamp.Replace(@":", "");
+                timeStamp = timeStamp.Replace(@"/", "");
+                popPath = GetPathName(destonationPath, dbName + timeStamp + populatedString + @".nsf");
             }
             return popPath;
         }
@@ -237,9 +237,9 @@ namespace RenbeRel
         /// <summary>
         /// Used to set Calendar to Lotus notes via COM using C#
         /// </summary>
-        /// <param name="mapiCalendar2">Aspose.Email.Mapi.MapiCalendar object</param>
+        /// <param name="mapiCalendar">Aspose.Email.Mapi.MapiCalendar object</param>
         /// <returns>Returns true/false</returns>
-        public bool _set_calendar(Aspose.Email.Mapi.MapiCalendar mapiCalendar2,string SenderEmailAddress="")
+        public bool _set_calendar(Aspose.Email.Mapi.MapiCalendar mapiCalendar,string SenderEmailAddress="")
         {
             try
             {
@@ -253,7 +253,7 @@ namespace RenbeRel
                 catch { }
                 try
                 {
-                    DateTime dt_start = Convert.ToDateTime(mapiCalendar2.StartDate);
+                    DateTime dt_start = Convert.ToDateTime(mapiCalendar.StartDate);
                     _doc.ReplaceItemValue("AlarmTime", dt_start);
                     _doc.ReplaceItemValue("CalendarDateTime", dt_start);
                     _doc.ReplaceItemValue("StartDateTime", dt_start);
@@ -261,18 +261,18 @@ namespace RenbeRel
                 catch { }
                 try
                 {
-                    DateTime dt_end = Convert.ToDateTime(mapiCalendar2.EndDate);
+                    DateTime dt_end = Convert.ToDateTime(mapiCalendar.EndDate);
                     _doc.ReplaceItemValue("EndDateTime", dt_end);
                 }
                 catch { }
                 try
                 {
-                    _doc.ReplaceItemValue("Subject", mapiCalendar2.Subject);
+                    _doc.ReplaceItemValue("Subject", mapiCalendar.Subject);
                 }
                 catch { }
                 try
                 {
-                    _doc.ReplaceItemValue("Location", mapiCalendar2.Location);
+                    _doc.ReplaceItemValue("Location", mapiCalendar.Location);
                 }
                 catch { }
                 try
@@ -283,7 +283,7 @@ namespace RenbeRel
 
 
 
-                    foreach (MapiRecipient recip in mapiCalendar2.Recipients)
+                    foreach (MapiRecipient recip in mapiCalendar.Recipients)
                     {
                         if (recip.RecipientType == MapiRecipientType.MAPI_TO)
                         {
@@ -299,15 +299,15 @@ namespace RenbeRel
                         }
                     }
 
-                    _doc.ReplaceItemValue("Body", mapiCalendar2.Body);
+                    _doc.ReplaceItemValue("Body", mapiCalendar.Body);
                     _doc.ReplaceItemValue("SendTo", szRecipientsTo);
                    _doc.ReplaceItemValue("From", SenderEmailAddress);
-                    _doc.ReplaceItemValue("Location", mapiCalendar2.Location);
+                    _doc.ReplaceItemValue("Location", mapiCalendar.Location);
 
                     string mailsendersname = nSession.UserName;
                     _doc.ReplaceItemValue("DeliveryReport", "DELIVERED");
                     _doc.AppendItemValue("DeliveryReport", mailsendersname);
-                    _doc.ReplaceItemValue("Location", mapiCalendar2.Location);
+                    _doc.ReplaceItemValue("Location", mapiCalendar.Location);
                 }
                 catch
                 {

@@ -1781,9 +1781,8 @@ namespace RenbeRel
 		public TreeNode GetNodeFromPath(TreeNodeCollection nodes, string path)
 		{
 			TreeNode result = null;
-			foreach (object obj in nodes)
+			foreach (TreeNode treeNode in nodes)
 			{
-				TreeNode treeNode = (TreeNode)obj;
 				if (treeNode.FullPath == path)
 				{
 					return treeNode;
