@@ -365,7 +365,7 @@ namespace RenbeRel
                         if (Loading == Properties.Resources.LoadingFolderList)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null)
                             {
@@ -379,24 +379,24 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
-                                                node1.Checked = true;
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
+                                                folderNode.Checked = true;
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
-                                                node1.Checked = true;
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
+                                                folderNode.Checked = true;
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -404,7 +404,7 @@ namespace RenbeRel
                         else if (Loading == Properties.Resources.ContactFolder)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null && n.folderInfo.ContainerClass.ToLower().Contains(Properties.Resources.ContactFolder))
                             {
@@ -418,22 +418,22 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -441,7 +441,7 @@ namespace RenbeRel
                         else if (Loading == Properties.Resources.CalendarFolder)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null && n.folderInfo.ContainerClass.ToLower().Contains(Properties.Resources.IPM_Appointment))
                             {
@@ -455,22 +455,22 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -478,7 +478,7 @@ namespace RenbeRel
                         else if (Loading == Properties.Resources.NotesFolder)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null && n.folderInfo.ContainerClass.ToLower().Contains(Properties.Resources.IPF_Note1))
                             {
@@ -492,22 +492,22 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -515,7 +515,7 @@ namespace RenbeRel
                         else if (Loading == Properties.Resources.TaskFolder)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null && n.folderInfo.ContainerClass.ToLower().Contains(Properties.Resources.TaskFolder))
                             {
@@ -529,22 +529,22 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                nodelist.Add(node1);
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                nodelist.Add(folderNode);
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -552,7 +552,7 @@ namespace RenbeRel
                         else if (Loading == Properties.Resources.MailFolder)
                         {
                             string folderpath = "";
-                            TreeNode node1 = null;
+                            TreeNode folderNode = null;
                             string chkPath = n.FullPath;
                             if (chkPath != null && n.folderInfo.ContainerClass.ToLower().Contains(Properties.Resources.MailFolder))
                             {
@@ -566,24 +566,24 @@ namespace RenbeRel
                                         TreeNode[] searchnode = treenode.Nodes.Find(folderpath, true);
                                         if (searchnode.Length == 0)
                                         {
-                                            if (node1 == null)
+                                            if (folderNode == null)
                                             {
-                                                node1 = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                node1.Checked = true;
-                                                nodelist.Add(node1);
+                                                folderNode = treenode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                folderNode.Checked = true;
+                                                nodelist.Add(folderNode);
                                             }
                                             else
                                             {
-                                                node1 = node1.Nodes.Add(folderpath, str, imgkey, imgkey);
-                                                node1.Checked = true;
-                                                nodelist.Add(node1);
+                                                folderNode = folderNode.Nodes.Add(folderpath, str, imgkey, imgkey);
+                                                folderNode.Checked = true;
+                                                nodelist.Add(folderNode);
                                             }
                                         }
                                         else
                                         {
-                                            node1 = searchnode[0];
+                                            folderNode = searchnode[0];
                                         }
-                                        node1.Expand();
+                                        folderNode.Expand();
                                     }
                                 }
                             }
@@ -618,24 +618,24 @@ namespace RenbeRel
 
         private bool ChildNodes(string folderPath)
         {
-            bool бlnCheck = false;
+            bool blnCheck = false;
             foreach (TreeNode n in nodelist)
             {
                 if (n.FullPath == folderPath)
                 {
                     if (n.Checked)
                     {
-                        бlnCheck = true;
+                        blnCheck = true;
                         break;
                     }
                     else
                     {
-                        бlnCheck = false;
+                        blnCheck = false;
                         break;
                     }
                 }
             }
-            return бlnCheck;
+            return blnCheck;
         }
 
         private bool CheckAllChildNodes(TreeNode treeNode, bool nodeChecked)
@@ -680,9 +680,9 @@ namespace RenbeRel
                     email.MimeContent = new MimeContent("UTF-8", mimeContent);
                     fileStream.Close();
                 }
-                ExtendedPropertyDefinition propCommonStart = new ExtendedPropertyDefinition(0x0E07, MapiPropertyType.Integer);
+                ExtendedPropertyDefinition propMessageFlags = new ExtendedPropertyDefinition(0x0E07, MapiPropertyType.Integer);
                 email.SetExtendedProperty(new ExtendedPropertyDefinition(0x0E06, MapiPropertyType.SystemTime), microsoftmessage.DeliveryTime);
-                email.SetExtendedProperty(propCommonStart, 1);
+                email.SetExtendedProperty(propMessageFlags, 1);
                 try
                 {
                     email.Save(DestFolderId);
@@ -1540,12 +1540,12 @@ namespace RenbeRel
                                     }
 
                                 }
-                                Microsoft.Exchange.WebServices.Data.Folder newFolderReturn2 = new Microsoft.Exchange.WebServices.Data.Folder(exservices);
-                                newFolderReturn2.DisplayName = subPath;
-                                newFolderReturn2.FolderClass = contClass;
-                                newFolderReturn2.Save(folderid);
-                                folder = newFolderReturn2;
-                                folderid = newFolderReturn2.Id;
+                                Microsoft.Exchange.WebServices.Data.Folder newFolder = new Microsoft.Exchange.WebServices.Data.Folder(exservices);
+                                newFolder.DisplayName = subPath;
+                                newFolder.FolderClass = contClass;
+                                newFolder.Save(folderid);
+                                folder = newFolder;
+                                folderid = newFolder.Id;
                             }
                         }
                         catch (Exception fope)
