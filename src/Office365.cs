@@ -767,7 +767,7 @@ namespace RenbeRel
             try
             {
                 Contact office365Contact = new Contact(exservices);
-                Aspose.Email.Mapi.MapiContact external365contact = new Aspose.Email.Mapi.MapiContact();
+                Aspose.Email.Mapi.MapiContact external365contact = microsoftcontact;
 
                 PhysicalAddressEntry phyofficeaddress = new PhysicalAddressEntry();
                 PhysicalAddressEntry phyhomeaddress = new PhysicalAddressEntry();
@@ -777,7 +777,6 @@ namespace RenbeRel
                 EmailAddress E365OtherEmail = new EmailAddress();
                 EmailAddress E365Othermail2 = new EmailAddress();
 
-                external365contact = microsoftcontact;
                 string DisplayName = external365contact.NameInfo.DisplayName;
                 if (!string.IsNullOrEmpty(DisplayName))
                 {
@@ -1203,11 +1202,10 @@ namespace RenbeRel
             try
             {
                 Appointment mailItem = new Appointment(exservices);
-                Aspose.Email.Mapi.MapiCalendar calendar = new Aspose.Email.Mapi.MapiCalendar();
                 try
                 {
-                    calendar = (Aspose.Email.Mapi.MapiCalendar)microsoftmessage.ToMapiMessageItem();
-                    mailItem.Body = (MessageBody)calendar.Body;
+                    Aspose.Email.Mapi.MapiCalendar calendar = (Aspose.Email.Mapi.MapiCalendar)microsoftmessage.ToMapiMessageItem();
+                    mailItem.Body = calendar.Body;
                     if (calendar.Attachments.Count > 0)
                     {
                         foreach (Aspose.Email.Mapi.MapiAttachment attach in calendar.Attachments)
@@ -1287,11 +1285,10 @@ namespace RenbeRel
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task mailItem = new Microsoft.Exchange.WebServices.Data.Task(exservice);
-                Aspose.Email.Mapi.MapiTask task = new Aspose.Email.Mapi.MapiTask();
-                task = (Aspose.Email.Mapi.MapiTask)microsoftmessage.ToMapiMessageItem();
+                Aspose.Email.Mapi.MapiTask task = (Aspose.Email.Mapi.MapiTask)microsoftmessage.ToMapiMessageItem();
                 try
                 {
-                    mailItem.Body = (MessageBody)task.Body;
+                    mailItem.Body = task.Body;
                     if (task.Attachments.Count > 0)
                     {
                         foreach (Aspose.Email.Mapi.MapiAttachment attach in task.Attachments)
@@ -1335,12 +1332,11 @@ namespace RenbeRel
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task mailItem = new Microsoft.Exchange.WebServices.Data.Task(exservices);
-                Aspose.Email.Mapi.MapiTask task = new Aspose.Email.Mapi.MapiTask();
 
-                task = (Aspose.Email.Mapi.MapiTask)microsoftmessage.ToMapiMessageItem();
+                Aspose.Email.Mapi.MapiTask task = (Aspose.Email.Mapi.MapiTask)microsoftmessage.ToMapiMessageItem();
                 try
                 {
-                    mailItem.Body = (MessageBody)task.Body;
+                    mailItem.Body = task.Body;
                     if (task.Attachments.Count > 0)
                     {
                         foreach (Aspose.Email.Mapi.MapiAttachment attach in task.Attachments)
@@ -1693,7 +1689,7 @@ namespace RenbeRel
                                         Aspose.Email.Storage.Pst.FolderInfo sourceFolder = InputPST.GetFolderById(folderPath.folderInfo.EntryId);
                                         if (sourceFolder != null)
                                         {
-                                            string sourceFolderPath = sourceFolder.RetrieveFullPath().ToString();
+                                            string sourceFolderPath = sourceFolder.RetrieveFullPath();
                                             if (sourceFolder.ContentCount > 0)
                                             {
                                                 //Get destination folder
@@ -1741,14 +1737,14 @@ namespace RenbeRel
                                                                     progressBar1.Value = chkNextStep;
                                                                     if (microsoftmessage.Subject != null)
                                                                     {
-                                                                        lblconversationpath.Text = Properties.Resources.Milestone + chkNextStep.ToString() + Properties.Resources.MilestoneSlash + chkTotalStep.ToString() + Properties.Resources.MilestoneMigrtion + microsoftmessage.Subject.ToString() + Properties.Resources.MilestoneSegment;
+                                                                        lblconversationpath.Text = Properties.Resources.Milestone + chkNextStep.ToString() + Properties.Resources.MilestoneSlash + chkTotalStep.ToString() + Properties.Resources.MilestoneMigrtion + microsoftmessage.Subject + Properties.Resources.MilestoneSegment;
                                                                         lblconversationpath.Refresh();
                                                                     }
                                                                 }));
                                                             }
                                                             else if (microsoftmessage.Subject != null)
                                                             {
-                                                                lblconversationpath.Text = Properties.Resources.Milestone + chkNextStep.ToString() + Properties.Resources.MilestoneSlash + chkTotalStep.ToString() + Properties.Resources.MilestoneMigrtion + microsoftmessage.Subject.ToString() + Properties.Resources.MilestoneSegment;
+                                                                lblconversationpath.Text = Properties.Resources.Milestone + chkNextStep.ToString() + Properties.Resources.MilestoneSlash + chkTotalStep.ToString() + Properties.Resources.MilestoneMigrtion + microsoftmessage.Subject + Properties.Resources.MilestoneSegment;
                                                                 lblconversationpath.Refresh();
                                                             }
 
@@ -1899,8 +1895,8 @@ namespace RenbeRel
                 }
                 if (ObjectListView1.SelectedItem != null)
                 {
-                    string pstnamelist = ObjectListView1.SelectedItem.Text.ToString();
-                    string subitem = ObjectListView1.SelectedItem.SubItems[1].Text.ToString();
+                    string pstnamelist = ObjectListView1.SelectedItem.Text;
+                    string subitem = ObjectListView1.SelectedItem.SubItems[1].Text;
                     if (pstnamelist != "" && MailBoxList.Count > 0 && Map == null)
                     {
                         sourceFileList SourceFileData = getSourceFileNode(pstnamelist);
