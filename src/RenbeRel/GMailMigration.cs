@@ -42,11 +42,11 @@ namespace RenbeRel
 
         private bool boolLoginStatus = false;
         private PersonalStorage pstFiles = null;
-        private String durationTime = "";
+        private String loginError = "";
 
         String defaultFolderName = "Inbox";
 
-        ImapFolderInfoCollection imapFolderColelction = null;
+        ImapFolderInfoCollection imapFolderCollection = null;
         ImapFolderInfo imapFolderInfo = null;
 
         private IContainer components;
@@ -93,10 +93,10 @@ namespace RenbeRel
         }
 
         ///+++++++++ Form Events ++++++++++///
-        private void GMailMigtion_Load(object sender, EventArgs e)
+        private void GMailMigration_Load(object sender, EventArgs e)
         {
 
-            fungetData("By Folders");
+            BindFolderList("By Folders");
             tvFolders.ExpandAll();
 
             int indexofCB = cmbServerSecurity.FindString("SSL");
@@ -201,17 +201,17 @@ namespace RenbeRel
             return (fromDate < date && date < toDate) ? true : false;
         }
 
-        private List<ArchiveFileInfo> photo(String folderPath)
+        private List<ArchiveFileInfo> GetOLMFolderFiles(String folderPath)
         {
-            List<SevenZip.ArchiveFileInfo> photo = new List<ArchiveFileInfo>();
+            List<SevenZip.ArchiveFileInfo> files = new List<ArchiveFileInfo>();
             foreach (OLMFileInfo fileinfo in olmfileInfo)
             {
                 if (folderPath == fileinfo.FolderPath && fileinfo.FileName.ToLower().Contains("message"))
                 {
-                    photo.Add(fileinfo.entry);
+                    files.Add(fileinfo.entry);
                 }
             }
-            return photo;
+            return files;
         }
 
         public static bool EraseDirectory(string folderPath, bool recursive)
@@ -583,7 +583,7 @@ namespace RenbeRel
             }
 
             lblLoginStatus.Text = "Not Connected";
-            MessageBox.Show("Unable to login to the account. Error is - " + durationTime + ".", this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show("Unable to login to the account. Error is - " + loginError + ".", this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private void btnMigrate_Click(object sender, EventArgs e)
@@ -615,7 +615,7 @@ namespace RenbeRel
             serverPort = port;
 
             boolLoginStatus = false;
-            durationTime = "";
+            loginError = "";
             System.Threading.Thread testConnection
                      = new System.Threading.Thread(new System.Threading.ThreadStart(loginNProcess));
             testConnection.Start();
@@ -625,7 +625,7 @@ namespace RenbeRel
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
 
-                if (!string.IsNullOrEmpty(durationTime))
+                if (!string.IsNullOrEmpty(loginError))
                 {
                     break;
                 }
@@ -686,14 +686,14 @@ namespace RenbeRel
                         lblCon.Text = "Please Wait, we are processing this request ...";
                     }
 
-                    imapFolderColelction = imapClient1.ListFolders();
+                    imapFolderCollection = imapClient1.ListFolders();
 
                     if (mailserverType != "imap.gmail.com" || mailserverType != "smtp.gmail.com")
                     {
-                        if (imapFolderColelction.Count > 0)
+                        if (imapFolderCollection.Count > 0)
                         {
 
-                            foreach (ImapFolderInfo folderInfo in imapFolderColelction)
+                            foreach (ImapFolderInfo folderInfo in imapFolderCollection)
                             {
                                 if (folderInfo.Name.ToLower() == "inbox")
                                     defaultFolderName = folderInfo.Name;
@@ -716,17 +716,17 @@ namespace RenbeRel
                     boolLoginStatus = true;
 
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
                     if (btnLogin.InvokeRequired)
                     {
-                        btnLogin.Invoke(new MethodInvoker(delegate { durationTime = ex1.Message; lblCon.Text = "Failed to connect with server. Error is - " + ex1.Message; }));
+                        btnLogin.Invoke(new MethodInvoker(delegate { loginError = ex.Message; lblCon.Text = "Failed to connect with server. Error is - " + ex.Message; }));
 
                     }
                     else
                     {
-                        durationTime = ex1.Message;
-                        lblCon.Text = "Failed to connect with server. Error is - " + ex1.Message;
+                        loginError = ex.Message;
+                        lblCon.Text = "Failed to connect with server. Error is - " + ex.Message;
                     }
                     
                     boolLoginStatus = false;
@@ -737,12 +737,12 @@ namespace RenbeRel
             {
                 if (btnLogin.InvokeRequired)
                 {
-                    btnLogin.Invoke(new MethodInvoker(delegate { durationTime = ex.Message; lblCon.Text = "Failed to connect with server. Error is - " + ex.Message; }));
+                    btnLogin.Invoke(new MethodInvoker(delegate { loginError = ex.Message; lblCon.Text = "Failed to connect with server. Error is - " + ex.Message; }));
 
                 }
                 else
                 {
-                    durationTime = ex.Message;
+                    loginError = ex.Message;
                     lblCon.Text = "Failed to connect with server. Error is - " + ex.Message;
                 }
 
@@ -754,7 +754,7 @@ namespace RenbeRel
         }
 
 
-        private void Add_Data_To_IMAP_Account(String foldername, MapiMessage message)
+        private void Add_Data_To_IMAP_Account(String messageClass, MapiMessage message)
         {
             try
             {
@@ -763,7 +763,7 @@ namespace RenbeRel
                     try
                     {
 
-                        if (foldername == "IPM.Contact" || foldername == "IPM.DistList")
+                        if (messageClass == "IPM.Contact" || messageClass == "IPM.DistList")
                         {
                             UploadMapiMessagesToGmailAccount(message);
                         }
@@ -902,9 +902,9 @@ namespace RenbeRel
 
                     imifi=  CreateNewFolderOnImap(publicFolderPath, parentFolderName);
                     if(imifi==null)
-                        if (imapFolderColelction != null)
+                        if (imapFolderCollection != null)
                         {
-                            foreach (ImapFolderInfo folderInfo in imapFolderColelction)
+                            foreach (ImapFolderInfo folderInfo in imapFolderCollection)
                             {
 
                                 if (folderInfo.Name == "Inbox")
@@ -924,9 +924,9 @@ namespace RenbeRel
                 
 
                 
-                if (imapFolderColelction != null)
+                if (imapFolderCollection != null)
                 {
-                    foreach (ImapFolderInfo folderInfo in imapFolderColelction)
+                    foreach (ImapFolderInfo folderInfo in imapFolderCollection)
                     {
 
                         if (folderInfo.Name == "Inbox")
@@ -958,7 +958,7 @@ namespace RenbeRel
             }
         }
 
-        private void fungetData(String flag)
+        private void BindFolderList(String flag)
         {
             //Binding OLM files to TreeView
             if (this.sourceFileListData != null)
@@ -988,19 +988,19 @@ namespace RenbeRel
                                     if (str != null)
                                     {
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                         child.Checked = true;
 
@@ -1008,7 +1008,7 @@ namespace RenbeRel
                                                     else
                                                     {
 
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                         child.Checked = true;
 
@@ -1033,24 +1033,24 @@ namespace RenbeRel
                                     {
 
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                     else
                                                     {
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                 }
@@ -1072,24 +1072,24 @@ namespace RenbeRel
                                     {
 
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                     else
                                                     {
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                 }
@@ -1110,24 +1110,24 @@ namespace RenbeRel
                                     if (str != null && clsfl.folderInfo.ContainerClass.ToLower().Contains("ipm.contact"))
                                     {
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                     else
                                                     {
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                 }
@@ -1148,24 +1148,24 @@ namespace RenbeRel
                                     if (str != null && clsfl.folderInfo.ContainerClass.ToLower().Contains("ipm.stickynote"))
                                     {
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                     else
                                                     {
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         treeNodes.Add(child);
                                                     }
                                                 }
@@ -1186,25 +1186,25 @@ namespace RenbeRel
                                     if (str != null && clsfl.folderInfo.ContainerClass.ToLower().Contains("ipm.task"))
                                     {
                                         str = str.Replace(node.Text, "");
-                                        foreach (String str1 in str.Split(split))
+                                        foreach (String folderName in str.Split(split))
                                         {
 
-                                            if (str1 != "")
+                                            if (folderName != "")
                                             {
-                                                createPathNode = createPathNode + str1 + split;
-                                                index = GetImageKey(str1, clsfl.folderInfo.ContainerClass);
+                                                createPathNode = createPathNode + folderName + split;
+                                                index = GetImageKey(folderName, clsfl.folderInfo.ContainerClass);
                                                 TreeNode[] nodes = node.Nodes.Find(createPathNode, true);
                                                 if (nodes.Length == 0)
                                                 {
                                                     if (child == null)
                                                     {
-                                                        child = node.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = node.Nodes.Add(createPathNode, folderName, index, index);
                                                         child.Checked = true;
                                                         treeNodes.Add(child);
                                                     }
                                                     else
                                                     {
-                                                        child = child.Nodes.Add(createPathNode, str1, index, index);
+                                                        child = child.Nodes.Add(createPathNode, folderName, index, index);
                                                         child.Checked = true;
                                                         treeNodes.Add(child);
                                                     }
@@ -1714,7 +1714,7 @@ namespace RenbeRel
             this.MinimizeBox = false;
             this.Name = "GMailMigration";
             this.Text = "Migrate to Gmail";
-            this.Load += new EventHandler(this.GMailMigtion_Load);
+            this.Load += new EventHandler(this.GMailMigration_Load);
             this.FilesGroup.ResumeLayout(false);
             this.FilesGroup.PerformLayout();
             this.DateRangeFilterGroup.ResumeLayout(false);
