@@ -198,7 +198,7 @@ namespace RenbeRel
 
         private Boolean findDate(DateTime date, DateTime fromDate, DateTime toDate)
         {
-            return (fromDate < date && date < toDate) ? true : false;
+            return fromDate < date && date < toDate;
         }
 
         private List<ArchiveFileInfo> GetOLMFolderFiles(String folderPath)
@@ -343,7 +343,7 @@ namespace RenbeRel
                                                 int count = info.ContentCount;
                                                 if (count > 0)
                                                 {
-                                                    String mailbox = info.RetrieveFullPath().ToString();
+                                                    String mailbox = info.RetrieveFullPath();
                                                     imapFolderInfo = getImapFolderInfo(mailbox, "");
                                                     try
                                                     {
@@ -429,14 +429,14 @@ namespace RenbeRel
                                                                     if (lblCon.InvokeRequired)
                                                                     {
                                                                         lblCon.Invoke(new MethodInvoker(delegate { pBar1.Value = index; }));
-                                                                        lblCon.Invoke(new MethodInvoker(delegate { if (message.Subject != null) lblCon.Text = "Please Wait. " + index.ToString() + "/" + info.ContentCount.ToString() + " Subject:" + message.Subject.ToString() + " ..."; }));
+                                                                        lblCon.Invoke(new MethodInvoker(delegate { if (message.Subject != null) lblCon.Text = "Please Wait. " + index.ToString() + "/" + info.ContentCount.ToString() + " Subject:" + message.Subject + " ..."; }));
 
 
                                                                     }
                                                                     else
                                                                     {
                                                                         if (message.Subject != null)
-                                                                            lblCon.Text = "Please Wait. " + index.ToString() + "/" + info.ContentCount.ToString() + " Subject:" + message.Subject.ToString() + " ...";
+                                                                            lblCon.Text = "Please Wait. " + index.ToString() + "/" + info.ContentCount.ToString() + " Subject:" + message.Subject + " ...";
                                                                         
                                                                     }
 
